@@ -1,0 +1,26 @@
+using PCRCore.Facades;
+using PCRCore.Interfaces;
+using PCRCore.Views;
+using static PCRCore.Views.IContractAbertura;
+
+namespace PCRCore.Presenters
+{
+    public class PresentAbertura : IUserActionsListener
+    {
+        private readonly IContractAbertura viewAbertura;
+        private readonly IStorageProvider storageProvider;
+
+
+        public PresentAbertura(IContractAbertura viewAbertura, IStorageProvider storageProvider)
+        {
+            this.viewAbertura = viewAbertura;
+            this.storageProvider = storageProvider;
+        }
+
+        public void VerificaMostrouWalktrue()
+        {
+            var mostrouwalktrue = FacadeStorageProvider.Recuperar<bool>("mostrou_walktrue");
+            viewAbertura.ControlaBarraNavegacao(!mostrouwalktrue);
+        }
+    }
+}

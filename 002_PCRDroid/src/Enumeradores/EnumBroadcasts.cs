@@ -1,0 +1,10 @@
+namespace PCRDroid.Enumeradores
+{
+    public enum EnumBroadcasts
+    {
+        Indefinido,
+        ForegroundUp,            
+        ReiniciaFluxo,
+        PCRException
+    }
+}    

@@ -1,0 +1,10 @@
+namespace PCRDroid.Enumeradores
+{
+    public enum EnumSnackBar
+    {
+        Default,
+        ServidorException,
+        GPS,
+        Internet
+    }
+}

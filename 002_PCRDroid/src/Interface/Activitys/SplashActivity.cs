@@ -1,0 +1,31 @@
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.Runtime;
+using Android.OS;
+using PCRDroid.Util;
+using Properties = PCRDroid.Properties;
+using System;
+
+namespace PCRDroid.Interface.Activitys
+{
+    [Activity(MainLauncher = true, NoHistory = true, Theme = "@style/SplashTheme", ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation, ScreenOrientation = ScreenOrientation.Portrait)]
+
+    public class SplashActivity : Activity
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            try
+            {
+                StartActivity(new Intent(Application.Context, typeof(MainActivity)));
+
+            }
+            catch (Exception ex)
+            {
+                Dialogs.Erro(ex.Message);
+            }
+        }
+
+    }
+}

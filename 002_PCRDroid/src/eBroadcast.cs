@@ -1,0 +1,10 @@
+namespace PCRDroid
+{
+    public enum eBroadcast
+    {
+        Indefinido,
+        LigaAvisoPertoLocalAtual,
+        DesligaAvisoPertoLocalAtual,
+        DistanciaLocal
+    }
+}

@@ -1,0 +1,47 @@
+using System.Runtime.Serialization;
+
+namespace SAPHGestaoInterfaceService.V2_15_0.DataContracts
+{
+    //Informações da cidade
+    [DataContract]
+    [System.Diagnostics.CodeAnalysis.SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1402:FileMayOnlyContainASingleType", Justification = "As classes estão fortemente relacionadas entre si.")]
+    [System.Diagnostics.CodeAnalysis.SuppressMessage("StyleCop.CSharp.NamingRules", "SA1310:FieldNamesMustNotContainUnderscore", Justification = "Nomes de camelo efetivo, nomes de membros de DCs não seguem o padrão SA.")]
+    public class DCCidade
+    {
+        /// <summary>
+        /// Construtor vazio.
+        /// </summary>
+        public DCCidade()
+        {
+            Nome = null;
+            Codigo = 0;
+        }
+
+        /// <summary>
+        /// Construtor com paramêtros.
+        /// </summary>
+        /// <param name="nome"> Nome da cidade. </param>
+        /// <param name="codigo"> Código da cidade. </param>
+        public DCCidade(string nome, int codigo)
+        {
+            Nome = nome;
+            Codigo = codigo;
+        }
+
+        //Nome da cidade
+        [DataMember]
+        public string Nome
+        {
+            get;
+            set;
+        }
+
+        //Código da cidade
+        [DataMember]
+        public int Codigo
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.Runtime.Serialization;
+
+namespace SAPHGestaoInterfaceService.V2_15_0.DataContracts
+{
+    //Resposta da consulta da quantidade de boletins
+    [DataContract]
+    [System.Diagnostics.CodeAnalysis.SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1402:FileMayOnlyContainASingleType", Justification = "As classes estão fortemente relacionadas entre si.")]
+    [System.Diagnostics.CodeAnalysis.SuppressMessage("StyleCop.CSharp.NamingRules", "SA1310:FieldNamesMustNotContainUnderscore", Justification = "Nomes de camelo efetivo, nomes de membros de DCs não seguem o padrão SA.")]
+    public class DCConsultaQuantidadeBoletins_V2_15_0
+    {
+        //Informa situação de erro ao executar operação.
+        [DataMember]
+        public DCErro Erro
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Número de Boletins
+        /// </summary>
+        [DataMember]
+        public int Quantidade
+        {
+            get;
+            set;
+        }
+    }
+}
