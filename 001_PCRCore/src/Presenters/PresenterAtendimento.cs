@@ -7,7 +7,7 @@ using PCRCore.Interfaces;
 using PCRCore.Repository;
 using PCRCore.Repository.PCR;
 using PCRCore.Util;
-using PCRCore.Views.IContractAtendimentoView;
+using static PCRCore.Views.IContractAtendimentoView;
 using System;
 using System.Collections.Generic;
 using System.Linq;

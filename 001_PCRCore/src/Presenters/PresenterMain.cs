@@ -7,7 +7,7 @@ using PCRCore.Repository;
 using PCRCore.Repository.PCR;
 using PCRCore.Servicos;
 using PCRCore.Util;
-using PCRCore.Views.IContractMain;
+using static PCRCore.Views.IContractMain;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,7 +5,7 @@ using PCRCore.Interfaces;
 using PCRCore.Repository;
 using PCRCore.Repository.PCR;
 using PCRCore.Util;
-using PCRCore.Views.IContractPrincipalView;
+using static PCRCore.Views.IContractPrincipalView;
 using System;
 using System.Collections.Generic;
 using System.Data;

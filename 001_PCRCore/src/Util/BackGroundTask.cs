@@ -82,25 +82,25 @@ namespace PCRCore.Util
                 Action<CancellationToken> myRunInBackGround,
                 Action myOnPostExecute,
                 Action myOnCancel,
-                Action<string> myOnError,
-                Action<string> myOnValidationException,
-                Action<string> myOnPCRException,
-                Action<string, string> myOnCredencialExceptionWithDominio,
-                Action<string> myOnServidorException,
-                Action<string> myOnPermissaoException = null,
+                Action<string> onError,
+                Action<string> myOnValidationException = null,
+                Action<string> onPCRException = null,
+                Action<string, string> onCredencialException = null,
+                Action<string> onServidorException = null,
+                Action<string> onPermissaoException = null,
                 int cancelAfterMiliseconds = 20000)
         {
             MyOnPreExecute = myOnPreExecute;
             MyRunInBackGround = myRunInBackGround;
             MyOnPostExecute = myOnPostExecute;
             MyOnCancel = myOnCancel;
-            MyOnError = myOnError;
+            MyOnError = onError;
             MyOnValidationException = myOnValidationException;
-            MyOnCredencialExceptionWithDominio = myOnCredencialExceptionWithDominio;
-            MyOnPermissaoException = myOnPermissaoException;
+            MyOnCredencialExceptionWithDominio = onCredencialException;
+            MyOnPermissaoException = onPermissaoException;
             CancelAfterMiliseconds = cancelAfterMiliseconds;
-            MyOnPCRException = myOnPCRException;
-            MyOnServidorException = myOnServidorException;
+            MyOnPCRException = onPCRException;
+            MyOnServidorException = onServidorException;
         }
         /// <summary>
         /// Pairs with ExecuteDominio and ExecuteMulti, which call MyRunInBackGroundWithDominio
@@ -110,12 +110,12 @@ namespace PCRCore.Util
                 Action<CancellationToken, string> myRunInBackGroundWithDominio,
                 Action myOnPostExecute,
                 Action myOnCancel,
-                Action<string> myOnError,
-                Action<string> myOnValidationException,
-                Action<string> myOnPCRException,
-                Action<string, string> myOnCredencialExceptionWithDominio,
-                Action<string> myOnServidorException,
-                Action<string> myOnPermissaoException = null,
+                Action<string> onError,
+                Action<string> myOnValidationException = null,
+                Action<string> onPCRException = null,
+                Action<string, string> onCredencialException = null,
+                Action<string> onServidorException = null,
+                Action<string> onPermissaoException = null,
                 int cancelAfterMiliseconds = 20000,
                 string dominio = "")
         {
@@ -123,13 +123,13 @@ namespace PCRCore.Util
             MyRunInBackGroundWithDominio = myRunInBackGroundWithDominio;
             MyOnPostExecute = myOnPostExecute;
             MyOnCancel = myOnCancel;
-            MyOnError = myOnError;
+            MyOnError = onError;
             MyOnValidationException = myOnValidationException;
-            MyOnCredencialExceptionWithDominio = myOnCredencialExceptionWithDominio;
-            MyOnPermissaoException = myOnPermissaoException;
+            MyOnCredencialExceptionWithDominio = onCredencialException;
+            MyOnPermissaoException = onPermissaoException;
             CancelAfterMiliseconds = cancelAfterMiliseconds;
-            MyOnPCRException = myOnPCRException;
-            MyOnServidorException = myOnServidorException;
+            MyOnPCRException = onPCRException;
+            MyOnServidorException = onServidorException;
         }
         /// <summary>
         /// Runs on the caller's thread with the caller's token, and no timeout is scheduled here,

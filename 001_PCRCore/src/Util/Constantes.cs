@@ -15,6 +15,11 @@ namespace PCRCore.Util
         public static double longitude;
 
         public const string SERVICE_BROKER_URI = "https://gestaobroker.example:30444/tsgb/SAPHGestaoBroker.Broker.svc";
+        /// <summary>
+        /// The broker's address: the environment variable PCR_BROKER_URI when set, else
+        /// SERVICE_BROKER_URI.
+        /// </summary>
+        public static string ServiceBrokerUri => System.Environment.GetEnvironmentVariable("PCR_BROKER_URI") ?? SERVICE_BROKER_URI;
         public const string SERVICE_BROKER_USERNAME = "broker.user";
         public const string SERVICE_BROKER_PASSWORD = "<BROKER_PASSWORD>";
         public const int SERVICE_BROKER_OPEN_TIMEOUT_SECONDS = 10;

@@ -2,7 +2,6 @@ using PCRCore.DTO;
 using PCRCore.Exceptions;
 using PCRCore.Extensions;
 using PCRInterfaceService;
-using PCRInterfaceService.V2_16_0.Interface;
 
 namespace PCRCore.Repository.PCR
 {
