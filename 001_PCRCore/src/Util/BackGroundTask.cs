@@ -234,7 +234,7 @@ namespace PCRCore.Util
                     // On this path credential failures are also sent to crash reporting, unlike in
                     // Execute and ExecuteMulti.
                     BaseAppCenter.AppCrash(e);
-                    MyOnCredencialException?.Invoke(e.Message);
+                    MyOnCredencialExceptionWithDominio?.Invoke(e.Message, dominio);
                 }
                 catch (PermissaoException e)
                 {

@@ -35,7 +35,7 @@ namespace PCRCore.Util
                 Crashes.TrackError(ex, new Dictionary<string, string> { { "Origem", origem }, { "Detalhe", detalhe } });
         }
 
-        public static void AppAnalytic(string evento, string origem, string detalhe)
+        public static void AppAnalytic(string evento, string origem, string detalhe = "")
         {
             if (Constantes.APPCENTER_ANALYTICS_ACTIVATED)
                 Analytics.TrackEvent(evento, new Dictionary<string, string> { { "Origem", origem }, { "Detalhe", detalhe } });
