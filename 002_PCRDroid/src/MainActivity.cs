@@ -14,10 +14,8 @@ namespace PCRDroid
     using Android.Views;
     using Android.Widget;
     using PCRCore;
-    using PCRCore.InjDependency;
     using PCRCore.Interfaces;
     using PCRCore.Presenters;
-    using PCRCore.Views.Enums;
     using PCRCore.Util;
     using PCRDroid.Util;
     using Firebase.Iid;
@@ -25,7 +23,6 @@ namespace PCRDroid
     using PCRDroid.Implementacoes.GPS;
     using PCRDroid.Implementacoes.MediaPlayers;
     using PCRDroid.Interface.Fragments;
-    using PCRCore.Views.Services;
     using PCRDroid.Stubs;
     using PCRDroid.Implementacoes.Task;
     using PCRDroid.Implementacoes.Storage;

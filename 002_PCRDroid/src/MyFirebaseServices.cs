@@ -1,11 +1,9 @@
 using System;
-using PCRCore.InjDependency;
 using Firebase.Iid;
 using Firebase.Messaging;
 using Android.App;
 using Android.Content;
 using Newtonsoft.Json;
-using PCRCore.Models.DataBus.Servidor.Responses;
 using PCRDroid.Services;
 using PCRDroid.Stubs;
 using PCRDroid.Implementacoes.GPS;

@@ -1,12 +1,214 @@
 #pragma warning disable 1591
 
+[assembly: global::Android.Runtime.ResourceDesignerAttribute("PCRDroid.Resource", IsApplication=true)]
+
 namespace PCRDroid {
 	
 	
 	/// <summary>Fornece acesso para todos os recursos de aplicativo.</summary>
 	public partial class Resource {
 		
+		public partial class Color {
+			
+			public const int colorPrimary = 2131034112;
+			
+			public const int notification_color_true = 2131034113;
+			
+			private Color() {
+			}
+		}
+		
+		public partial class Drawable {
+			
+			public const int estouNoLocal = 2131165184;
+			
+			public const int thumbsdown = 2131165185;
+			
+			public const int thumbsup = 2131165186;
+			
+			private Drawable() {
+			}
+		}
+		
+		public partial class Id {
+			
+			public const int btnComoUsar = 2131230720;
+			
+			public const int btnDefinirComoProprio = 2131230721;
+			
+			public const int btnDesistir = 2131230722;
+			
+			public const int btnLigarCentral = 2131230723;
+			
+			public const int btnNoLocalACaminho = 2131230724;
+			
+			public const int btnOk_GPS = 2131230725;
+			
+			public const int btnOk_Internet = 2131230726;
+			
+			public const int btnOk_Servidor = 2131230727;
+			
+			public const int btnRegistrar = 2131230728;
+			
+			public const int btnRegistrarLoader = 2131230729;
+			
+			public const int chkAtivaNotificao = 2131230730;
+			
+			public const int content_frame = 2131230731;
+			
+			public const int conteudoPrincipal = 2131230732;
+			
+			public const int etChave = 2131230733;
+			
+			public const int fragmentPrincipal = 2131230734;
+			
+			public const int frame_layout_principal = 2131230735;
+			
+			public const int llGPS = 2131230736;
+			
+			public const int llInternet = 2131230737;
+			
+			public const int llServidor = 2131230738;
+			
+			public const int map = 2131230739;
+			
+			public const int pbLoader = 2131230740;
+			
+			public const int rlExceptions = 2131230741;
+			
+			public const int rvInformacoesVoluntario = 2131230742;
+			
+			public const int tvCentral = 2131230743;
+			
+			public const int tvEndereco = 2131230744;
+			
+			public const int tvFone = 2131230745;
+			
+			public const int tvHoraInicio = 2131230746;
+			
+			public const int tvInformacoesPaciente = 2131230747;
+			
+			public const int tvNomePaciente = 2131230748;
+			
+			public const int tvSolicitante = 2131230749;
+			
+			public const int txtGPS = 2131230750;
+			
+			public const int txtInternet = 2131230751;
+			
+			public const int txtServidor = 2131230752;
+			
+			private Id() {
+			}
+		}
+		
+		public partial class Layout {
+			
+			public const int CardViewVoluntario = 2131427328;
+			
+			public const int MainActivity = 2131427329;
+			
+			public const int RegistrarAcesso = 2131427330;
+			
+			public const int RegistrarProprio = 2131427331;
+			
+			public const int fragment_abertura01 = 2131427332;
+			
+			public const int fragment_abertura2 = 2131427333;
+			
+			public const int fragment_pcr_dados_paciente = 2131427334;
+			
+			public const int fragment_principal = 2131427335;
+			
+			private Layout() {
+			}
+		}
+		
+		public partial class Mipmap {
+			
+			public const int ic_launcher_round = 2131492864;
+			
+			public const int pcr_headset_2 = 2131492865;
+			
+			private Mipmap() {
+			}
+		}
+		
+		public partial class Raw {
+			
+			public const int pcr_an = 2131558400;
+			
+			private Raw() {
+			}
+		}
+		
+		public partial class String {
+			
+			public const int Abertura1Fragment = 2131623936;
+			
+			public const int Abertura2Fragment = 2131623937;
+			
+			public const int DadosAtendimentoFragment = 2131623938;
+			
+			public const int Ok = 2131623939;
+			
+			public const int RegistrarAcessoFragment = 2131623940;
+			
+			public const int avancar = 2131623941;
+			
+			public const int botao_principal = 2131623942;
+			
+			public const int botao_registrar = 2131623943;
+			
+			public const int codigo_ativacao = 2131623944;
+			
+			public const int como_usar = 2131623945;
+			
+			public const int definir_como_proprio = 2131623946;
+			
+			public const int desistir = 2131623947;
+			
+			public const int dialogValidacao = 2131623948;
+			
+			public const int dialog_deseja_atender_chamada = 2131623949;
+			
+			public const int estou_a_caminho = 2131623950;
+			
+			public const int ligar_central = 2131623951;
+			
+			public const int msg_notificacao_titulo = 2131623952;
+			
+			public const int ok = 2131623953;
+			
+			public const int pcr_tela_inicial = 2131623954;
+			
+			public const int pcr_titulo_cadastro = 2131623955;
+			
+			public const int permission_location_rationale = 2131623956;
+			
+			public const int receber_alertas = 2131623957;
+			
+			public const int registrar = 2131623958;
+			
+			public const int registrar_outra_regiao = 2131623959;
+			
+			public const int send_nao = 2131623960;
+			
+			public const int send_sim = 2131623961;
+			
+			public const int tagFragmentAtendimento = 2131623962;
+			
+			public const int tagFragmentPrincipal = 2131623963;
+			
+			public const int tagFragmentRegistrar = 2131623964;
+			
+			private String() {
+			}
+		}
+		
 		public partial class Styleable {
+			
+			public static int[] ActionBar, ActionBarLayout, ActionMenuItemView, ActionMenuView, ActionMode, ActivityChooserView, AlertDialog, AnimatedStateListDrawableCompat, AnimatedStateListDrawableItem, AnimatedStateListDrawableTransition, AppBarLayout, AppBarLayoutStates, AppBarLayout_Layout, AppCompatImageView, AppCompatSeekBar, AppCompatTextHelper, AppCompatTextView, AppCompatTheme, BottomAppBar, BottomNavigationView, BottomSheetBehavior_Layout, ButtonBarLayout, CardView, Chip, ChipGroup, CollapsingToolbarLayout, CollapsingToolbarLayout_Layout, ColorStateListItem, CompoundButton, CoordinatorLayout, CoordinatorLayout_Layout, DesignTheme, DrawerArrowToggle, FloatingActionButton, FloatingActionButton_Behavior_Layout, FlowLayout, FontFamily, FontFamilyFont, ForegroundLinearLayout, GradientColor, GradientColorItem, LinearLayoutCompat, LinearLayoutCompat_Layout, ListPopupWindow, LoadingImageView, MapAttrs, MaterialButton, MaterialCardView, MaterialComponentsTheme, MenuGroup, MenuItem, MenuView, NavigationView, PopupWindow, PopupWindowBackgroundState, RecycleListView, RecyclerView, ScrimInsetsFrameLayout, ScrollingViewBehavior_Layout, SearchView, SignInButton, Snackbar, SnackbarLayout, Spinner, StateListDrawable, StateListDrawableItem, SwitchCompat, TabItem, TabLayout, TextAppearance, TextInputLayout, ThemeEnforcement, Toolbar, View, ViewBackgroundHelper, ViewStubCompat;
 			
 			static Styleable() {
 				ActionBar = new int[] {

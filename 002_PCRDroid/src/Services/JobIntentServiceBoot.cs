@@ -5,7 +5,6 @@ using Android.App;
 using Android.Content;
 using Android.Content.Res;
 using Android.OS;
-using Android.Renderscripts;
 using Android.Runtime;
 using Android.Support.V4.App;
 using Android.Util;
@@ -17,7 +16,6 @@ using PCRCore.DTO;
 using PCRCore.Interfaces;
 using PCRDroid.Implementacoes.Storage;
 using PCRDroid.Util;
-using PCRDroid.Util.StubI;
 using Xamarin.Essentials;
 
 

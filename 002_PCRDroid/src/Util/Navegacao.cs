@@ -4,7 +4,6 @@ using System;
 using PCRCore.Util;
 using PCRDroid.Interface.Fragments;
 using PCRDroid.Services;
-using Java.Text;
 
 namespace PCRDroid.Util
 {

@@ -15,7 +15,6 @@ using Android.Util;
 using Android.Gms.Common;
 using PCRCore.Exceptions;
 using PCRCore.Facades;
-using PCRDroid.Properties;
 
 namespace PCRDroid.Implementacoes.Firebase
 {

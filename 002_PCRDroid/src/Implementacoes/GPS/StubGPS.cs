@@ -11,7 +11,7 @@ namespace PCRDroid.Implementacoes.GPS
     {
         private static GPSImpl gps;
 
-        internal static void Carrega(Activity args, GPSAbstract.AtualizaDadosGPS atualizaDadosGPS, GPSAbstract.GPSStatus gPSStatus, GPSAbstract.AfterNotify afterNotify_event)
+        internal static void Carrega(Activity args, GPSAbstract.AtualizaDadosGPS atualizaDadosGPS = null, GPSAbstract.GPSStatus gPSStatus = null, GPSAbstract.AfterNotify afterNotify_event = null)
         {
             if (gps == null)
             {
@@ -22,7 +22,7 @@ namespace PCRDroid.Implementacoes.GPS
 
             FacadeGPS.Carregar(gps, args, afterNotify_event);
         }
-        internal static void CarregaForegroundService(Context args, GPSAbstract.AtualizaDadosGPS atualizaDadosGPS, GPSAbstract.GPSStatus gPSStatus, GPSAbstract.AfterNotify afterNotify_event)
+        internal static void CarregaForegroundService(Context args, GPSAbstract.AtualizaDadosGPS atualizaDadosGPS = null, GPSAbstract.GPSStatus gPSStatus = null, GPSAbstract.AfterNotify afterNotify_event = null)
         {
             if (gps == null)
             {

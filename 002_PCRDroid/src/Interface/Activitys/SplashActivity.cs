@@ -4,7 +4,6 @@ using Android.Content.PM;
 using Android.Runtime;
 using Android.OS;
 using PCRDroid.Util;
-using Properties = PCRDroid.Properties;
 using System;
 
 namespace PCRDroid.Interface.Activitys
@@ -18,7 +17,7 @@ namespace PCRDroid.Interface.Activitys
             base.OnCreate(savedInstanceState);
             try
             {
-                StartActivity(new Intent(Application.Context, typeof(MainActivity)));
+                StartActivity(new Intent(Android.App.Application.Context, typeof(MainActivity)));
 
             }
             catch (Exception ex)

@@ -118,16 +118,16 @@ namespace PCRDroid.Interface.Fragments
             // five known actions.
             switch (situacaoPCR)
             {
-                case SIM:
+                case EmAtendimento:
                     startIntent.SetAction("com.garrozo.pcr.action.ACTION_SIM_TIMER");
                     break;
-                case A_CAMINHO:
+                case ACaminho:
                     startIntent.SetAction("com.garrozo.pcr.action.A_CAMINHO");
                     break;
-                case NO_LOCAL:
+                case EstouNoLocal:
                     startIntent.SetAction("com.garrozo.pcr.action.ESTOU_NO_LOCAL");
                     break;
-                case FINALIZADO:
+                case Encerrado:
                     startIntent.SetAction("com.garrozo.pcr.action.FINALIZADO");
                     break;
                 default:

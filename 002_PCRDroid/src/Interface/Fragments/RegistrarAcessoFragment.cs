@@ -8,7 +8,6 @@ using PCRDroid.Implementacoes.Storage;
 using PCRDroid.Implementacoes.Task;
 using PCRDroid.Util;
 using System;
-using PCRDroid.Properties;
 using Fragment = Android.App.Fragment;
 using Xamarin.Essentials;
 
@@ -84,7 +83,7 @@ namespace PCRDroid.Interface.Fragments
         {
             Teclado.EsconderTeclado(Activity);
             Dialogs.AlertaSimples(Activity, "Registro efetuado com sucesso!", nameof(NavegarParaTelaPrincipal));
-            Fragments.ResolveChamadaFragment(Activity, Resource.Id.frame_layout_principal, new PrincipalFragment(), Resource.String.botao_principal, "PrincipalFragment", nameof(NavegarParaTelaPrincipal));
+            Util.Fragments.ResolveChamadaFragment(Activity, Resource.Id.frame_layout_principal, new PrincipalFragment(), Resource.String.botao_principal, "PrincipalFragment", nameof(NavegarParaTelaPrincipal));
             PCRDroid.Util.Ferramentas.EnviaBroadcast(1);
         }
 

@@ -34,7 +34,7 @@ namespace PCRDroid.Interface.Fragments
 
         void BotaoRegistrar_Click(object sender, EventArgs e)
         {
-            Fragments.EmpilharFragment(Activity, Resource.Id.frame_layout_principal, new RegistrarAcessoFragment(), Resource.String.botao_registrar, RegistrarAcessoFragment.TAG, null);
+            Util.Fragments.EmpilharFragment(Activity, Resource.Id.frame_layout_principal, new RegistrarAcessoFragment(), Resource.String.botao_registrar, RegistrarAcessoFragment.TAG, null);
         }
     }
 
