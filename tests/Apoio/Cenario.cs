@@ -64,6 +64,15 @@ namespace PCR.Tests.Apoio
         }
 
         /// <summary>
+        /// Stops the server ("sair"): the app's calls to it then fail.
+        /// </summary>
+        public void PararServidor()
+        {
+            servidor.StandardInput.WriteLine("sair");
+            servidor.WaitForExit(10000);
+        }
+
+        /// <summary>
         /// Opens the app (again, on the same data folder: the app reopened).
         /// </summary>
         public Host Abrir()
@@ -94,6 +103,29 @@ namespace PCR.Tests.Apoio
             Tela("digite etChave " + chave);
             Assert.Contains("Registro efetuado com sucesso!", Tela("toque btnRegistrar"));
             return Tela("dialogo Ok");
+        }
+
+        /// <summary>
+        /// From the main screen, "Registrar outra região" with another centre's key.
+        /// </summary>
+        public string RegistrarOutra(string chave)
+        {
+            Tela("toque btnRegistrar");
+            Tela("digite etChave " + chave);
+            Assert.Contains("Registro efetuado com sucesso!", Tela("toque btnRegistrar"));
+            return Tela("dialogo Ok");
+        }
+
+        /// <summary>
+        /// The central's alert push (Tipo 1) of a pcrab case (1001 or 1002) to AB3F9K's volunteer,
+        /// sent atraso seconds ago.
+        /// </summary>
+        public string Alerta(int codPaciente, int raio = 2000, int tempoExpira = 60, int atraso = 0)
+        {
+            string local = codPaciente == 1001 ? "-23.5614 Longitude=-46.6559" : "-23.5598 Longitude=-46.6582";
+            return Tela("push pcrab-voluntario-0001 DataEnvio=" + DateTime.Now.AddSeconds(-atraso).ToString("dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)
+                + " Latitude=" + local + " Raio=" + raio + " TempoExpiraPCR=" + tempoExpira + " TagBroker=ab FCMTopico=pcrab-voluntario-0001 CodPaciente=" + codPaciente
+                + " Tipo=1 Notification={\"body\":\"Paciente em PCR\",\"title\":\"Alerta Vida\"}");
         }
 
         public void Dispose()

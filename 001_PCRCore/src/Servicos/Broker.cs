@@ -116,7 +116,7 @@ namespace PCRCore.Servicos
 		}
 		public static bool DeleteTodaListaServidor()
 		{
-			return FacadeStorageProvider.Remover<List<ServidorEFCM>>();
+			return FacadeStorageProvider.Remover<List<ServidorEFCM>>(Constantes.KEYLISTABROKER);
 		}
 		public static bool SalvaTodaListaServidor( List<ServidorEFCM>  lServidores)
 		{ 

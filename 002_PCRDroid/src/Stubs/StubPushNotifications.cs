@@ -144,6 +144,7 @@ namespace PCRDroid.Stubs
 
         internal static void AtualizaToken(string newToken)
         {
+            Carregar();
             FacadePushNotifications.AtualizaToken(newToken);
 
         }
