@@ -1,9 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
+using PCR.Tests.Apoio;
 using PCRInterfaceService;
 using SAPHGestaoInterfaceService;
 using SAPHGestaoInterfaceService.V2_15_0.DataContracts;
@@ -14,26 +13,8 @@ using V12 = SAPHGestaoInterfaceService.V2_12_10.DataContracts;
 namespace PCR.Tests
 {
     // L1–L8: os conectores de 003 e 004 contra stubs/Servidor, iniciado numa porta livre de 127.0.0.1.
-    public class SAPHGestaoTests : IClassFixture<SAPHGestaoTests.ServidorTeste>
+    public class SAPHGestaoTests : IClassFixture<ServidorTeste>
     {
-        public class ServidorTeste : IDisposable
-        {
-            public readonly string Endereco;
-            private readonly ServidorPCR servidor;
-
-            public ServidorTeste()
-            {
-                var escuta = new TcpListener(IPAddress.Loopback, 0);
-                escuta.Start();
-                int porta = ((IPEndPoint)escuta.LocalEndpoint).Port;
-                escuta.Stop();
-                servidor = ServidorPCR.Iniciar(porta, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dados.json"));
-                Endereco = "http://127.0.0.1:" + porta;
-            }
-
-            public void Dispose() => servidor.Dispose();
-        }
-
         private readonly string endereco;
         private readonly SAPHGestaoConnectorWCF saph;
         private readonly DCCredencial credencial = new DCCredencial { Usuario = "maria.souza", SenhaCodificada = "saph2024" };
@@ -41,7 +22,7 @@ namespace PCR.Tests
 
         public SAPHGestaoTests(ServidorTeste servidor)
         {
-            endereco = servidor.Endereco;
+            endereco = servidor.Servidor.Endereco("").TrimEnd('/');
             saph = new SAPHGestaoConnectorWCF(endereco + "/saph", "", "", 10, 10, 10, 10);
         }
 

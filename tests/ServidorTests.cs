@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using PCR.Tests.Apoio;
 using PCRCore.Exceptions;
 using PCRCore.Facades;
@@ -15,24 +13,8 @@ namespace PCR.Tests
 {
     // Repositórios e Broker do PCRCore contra stubs/Servidor, iniciado numa porta livre de 127.0.0.1.
     [Collection("Estatico")]
-    public class ServidorTests : IClassFixture<ServidorTests.ServidorTeste>, IDisposable
+    public class ServidorTests : IClassFixture<ServidorTeste>, IDisposable
     {
-        public class ServidorTeste : IDisposable
-        {
-            public readonly ServidorPCR Servidor;
-
-            public ServidorTeste()
-            {
-                var escuta = new TcpListener(IPAddress.Loopback, 0);
-                escuta.Start();
-                int porta = ((IPEndPoint)escuta.LocalEndpoint).Port;
-                escuta.Stop();
-                Servidor = ServidorPCR.Iniciar(porta, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dados.json"));
-            }
-
-            public void Dispose() => Servidor.Dispose();
-        }
-
         private readonly string brokerAnterior = Environment.GetEnvironmentVariable("PCR_BROKER_URI");
         private readonly ServidorPCR servidor;
         private readonly RepositoryDispositivo dispositivos = new RepositoryDispositivo();

@@ -10,8 +10,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using AndroidHost;
 using Xunit;
@@ -32,10 +30,7 @@ namespace PCR.Tests.Apoio
 
         public Cenario()
         {
-            var escuta = new TcpListener(IPAddress.Loopback, 0);
-            escuta.Start();
-            int porta = ((IPEndPoint)escuta.LocalEndpoint).Port;
-            escuta.Stop();
+            int porta = ServidorTeste.PortaLivre();
             string pasta = AppDomain.CurrentDomain.BaseDirectory;
             servidor = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(pasta, "Servidor.exe") + "\" " + porta + " \"" + Path.Combine(pasta, "dados.json") + "\"")
             {
