@@ -29,7 +29,7 @@ namespace PCRCore.Presenters
         private List<string> lDominiosDelete;
         private BackGroundTask bt;
         private bool ehNotificacaoDesregistro;
-        private DispositivoDTO dados;
+        private readonly ThreadLocal<DispositivoDTO> dados = new ThreadLocal<DispositivoDTO>();
         private bool chamarPCRException = true;
         private Task tGerencia;
 
@@ -346,14 +346,15 @@ namespace PCRCore.Presenters
 
         private void RunInBackGrounds(CancellationToken obj, string dominio)
         {
-            dados = repositoryDispositivo.ConsultaDispositivo(equipamentoId.GetIdentificadorEquipamento(), dominio);
+            dados.Value = repositoryDispositivo.ConsultaDispositivo(equipamentoId.GetIdentificadorEquipamento(), dominio);
         }
 
         private void PosExecute()
         {
-            if (dados != null && dados.VoluntarioDTO.FCMTopico != null)
+            if (dados.Value != null && dados.Value.VoluntarioDTO.FCMTopico != null)
             {
-                lDadosDispositivo.Add(dados);
+                lock (lDadosDispositivo)
+                    lDadosDispositivo.Add(dados.Value);
             }
         }
 
