@@ -42,6 +42,9 @@ namespace PCR.Tests
                     Assert.Contains("diálogo: Alerta | " + erro[1] + " |", cenario.Tela("toque btnRegistrar"));
                     Assert.Contains("btnRegistrar: Button \"Registrar\"", cenario.Tela("dialogo Ok"));
                 }
+                // Um espaço em branco antes da chave não muda a central.
+                cenario.Tela("digite etChave \tAB3F9K");
+                Assert.Contains("Registro efetuado com sucesso!", cenario.Tela("toque btnRegistrar"));
             }
         }
     }

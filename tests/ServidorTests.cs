@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using PCR.Tests.Apoio;
+using PCRCore.DTO;
 using PCRCore.Exceptions;
 using PCRCore.Facades;
 using PCRCore.Repository;
@@ -87,6 +88,11 @@ namespace PCR.Tests
             lista[0].Validade = DateTime.Now.AddSeconds(-1);
             Broker.SalvaTodaListaServidor(lista);
             Assert.Equal(servidor.Endereco("pcrab"), Broker.RecuperaServidorDominio("pcrab", false).Uri);
+
+            // O servidor único salvo, vencido, é pedido de novo ao broker pelo seu domínio.
+            FacadeStorageProvider.Salvar(new ServidorDTO("pcrab", "u", "s", "http://127.0.0.1:1/salvo", DateTime.Now.AddSeconds(-1)));
+            var atual = Broker.RecuperarServidor();
+            Assert.Equal(servidor.Endereco("pcrab") + " Regulacao@Centro2024", atual.Uri + " " + atual.Password);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace PCRCore.DTO
         }
         public override string ToString()
         {
-            return "Servidor " + Uri + " @ " + Dominio + " válido até: " + Validade.ToString("dd/MM/yyyy hh:mm:ss");
+            return "Servidor " + Uri + " @ " + Dominio + " válido até: " + Validade.ToString("dd/MM/yyyy HH:mm:ss");
         }
     }
 }

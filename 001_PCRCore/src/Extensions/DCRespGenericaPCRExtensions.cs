@@ -1,6 +1,6 @@
 /*
  * Maps a generic web-service reply to RespostaGenericaDTO. Known error codes become exceptions,
- * and the returned DTO always has a null Erro, even for codes the handler ignores.
+ * and the returned DTO carries the error of a code the handler ignores.
  */
 using PCRCore.DTO;
 using PCRInterfaceService.V2_16_0.DataContracts;
@@ -15,7 +15,7 @@ namespace PCRCore.Extensions
             {
                 Exceptions.ExceptionHandler.LancarExcecoesEnumerador(dCRespGenerica.Erro);
             }
-            return new RespostaGenericaDTO(null);
+            return new RespostaGenericaDTO(dCRespGenerica.Erro.ParaErroDTO());
         }
     }
 }

@@ -109,8 +109,8 @@ namespace PCRCore.Facades
 		}
 
 		/// <summary>
-		/// Sends the instance id and token to the domain of every saved server. Any exception is
-		/// swallowed, so a failure on one server also skips the servers after it.
+		/// Sends the instance id and token to the domain of every saved server. A failure on one
+		/// server goes to crash reporting and the servers after it are still sent.
 		/// </summary>
 		public static void AtualizaDadosServidor()
 		{
@@ -125,7 +125,14 @@ namespace PCRCore.Facades
 					for (int i = 0; i < lista.Count; i++)
 					{
 						var servidorDominio = lista.ElementAt(i).Dominio;
-						repositoryDispositivo.AtualizaRegistroFCM(uid, fcmData, servidorDominio);
+						try
+						{
+							repositoryDispositivo.AtualizaRegistroFCM(uid, fcmData, servidorDominio);
+						}
+						catch (Exception e)
+						{
+							BaseAppCenter.AppCrash(e);
+						}
 					}
 				}
 			}

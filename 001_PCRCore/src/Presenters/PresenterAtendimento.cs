@@ -64,7 +64,13 @@ namespace PCRCore.Presenters
             {
                 return;
             }
-            timerVerificarExistePCR.Change(15000, Timeout.Infinite);
+            try
+            {
+                timerVerificarExistePCR.Change(15000, Timeout.Infinite);
+            }
+            catch (ObjectDisposedException)
+            {
+            }
         }
 
         public bool VerificarPCR()
@@ -224,6 +230,7 @@ namespace PCRCore.Presenters
 
         private void OnPermissaoException(string mensagem)
         {
+            runUiThread.ExecuteOnUiThread(() => atendimentoView.OnError(mensagem));
         }
 
         private void OnServidorException(string msg)

@@ -97,8 +97,9 @@ namespace PCRCore.Presenters
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                BaseAppCenter.AppCrash(ex);
             }
         }
 
@@ -219,6 +220,7 @@ namespace PCRCore.Presenters
                     throw new CredencialException("Seu registro expirou. Contate a central");
 
                 List<Task> lTask = new List<Task>();
+                List<CancellationTokenSource> lCancellationTokens = new List<CancellationTokenSource>();
 
                 for (int i = 0; i < listaServidores?.Count; i++)
                 {
@@ -240,7 +242,8 @@ namespace PCRCore.Presenters
                             20000, "");
 
                         var cancellationToken = new CancellationTokenSource();
-                        lTask.Add(Task.Run(() => bt.ExecuteMulti(cancellationToken.Token, servidor), cancellationToken.Token));
+                        lCancellationTokens.Add(cancellationToken);
+                        lTask.Add(Task.Run(() => bt.ExecuteMulti(cancellationToken.Token, servidor)));
                         cancellationToken.CancelAfter(bt.CancelAfterMiliseconds);
                     }
                     catch (Exception ex)
@@ -250,6 +253,7 @@ namespace PCRCore.Presenters
                 }
 
                 Task.WhenAll(lTask).Wait();
+                lCancellationTokens.ForEach(c => c.Dispose());
 
                 VerificaDadosDispositivos();
 
@@ -267,7 +271,7 @@ namespace PCRCore.Presenters
 
         private void PCROnError(string obj)
         {
-
+            runUiThread.ExecuteOnUiThread(() => mainView.OnError(obj));
         }
 
         private void PCROnCredencialException(string mensagem)
@@ -378,7 +382,8 @@ namespace PCRCore.Presenters
 
         private void OnCredencialExcepetion(string msg, string dominio)
         {
-            lDominiosDelete.Add(dominio);
+            lock (lDominiosDelete)
+                lDominiosDelete.Add(dominio);
         }
 
         private void OnValidationException(string msg)

@@ -120,7 +120,7 @@ namespace PCRCore.Presenters
 
         private void PCROnError(string obj)
         {
-
+            runUiThread.ExecuteOnUiThread(() => view.OnError(obj));
         }
 
         private void Cancel()

@@ -51,14 +51,14 @@ namespace PCRCore.Presenters
 			});
 
 			// Validate if the provided activation passcode follows the expected pattern, interrupt it isn't
-			if (!ChaveEhValida(chave))
+			if (!ChaveEhValida(chave?.Trim()))
 				return;
 
 			// Get the provided activation passcode
 			this.chave = chave.Trim();
 
 			// Get the received activation passcode subdomain
-			string subDominio = chave.Substring(0, 2);
+			string subDominio = this.chave.Substring(0, 2);
 
 			// The callbacks are passed by position. Each failure handler below re-enables
 			// registration, so the button does not stay disabled once the call ends.

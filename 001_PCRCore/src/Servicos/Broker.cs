@@ -197,16 +197,16 @@ namespace PCRCore.Servicos
 			}
 		}
 		/// <summary>
-		/// Uses the single saved ServidorDTO rather than the per-domain list; when nothing is
-		/// saved, servidor is null, the expiry test is false and the Uri check throws
-		/// ValidationException.
+		/// Uses the single saved ServidorDTO rather than the per-domain list, asking the broker again
+		/// for its domain once it has expired; when nothing is saved, servidor is null, the expiry test
+		/// is false and the Uri check throws ValidationException.
 		/// </summary>
 		internal static ServidorDTO RecuperarServidor()
 		{
 			ServidorDTO servidor = RecuperaServidorSalvo();
 			if (servidor?.Validade < DateTime.Now)
 			{
-				servidor = AtualizaServidorViaBroker(true, string.Empty);
+				servidor = ConsultarServidor(servidor.Dominio);
 			}
 			if (string.IsNullOrEmpty(servidor?.Uri))
 			{

@@ -130,6 +130,7 @@ namespace PCRCore.Util
             CancelAfterMiliseconds = cancelAfterMiliseconds;
             MyOnPCRException = onPCRException;
             MyOnServidorException = onServidorException;
+            Dominio = dominio;
         }
         /// <summary>
         /// Runs on the caller's thread with the caller's token, and no timeout is scheduled here,
@@ -206,8 +207,8 @@ namespace PCRCore.Util
             {
                 try
                 {
-                    // These checks make a cancellation that arrives after the task starts skip
-                    // pre-execute and the work and land in MyOnCancel.
+                    // These checks make a cancellation that arrives before or after the task starts
+                    // skip pre-execute and the work and land in MyOnCancel.
                     ct.ThrowIfCancellationRequested();
                     MyOnPreExecute?.Invoke();
                     ct.ThrowIfCancellationRequested();
@@ -260,7 +261,7 @@ namespace PCRCore.Util
                 {
                     IsActive = false;
                 }
-            }, ct);
+            });
             // Starts the countdown: with the default of 20000 the token is cancelled 20 seconds
             // after this line, whether or not the work has finished.
             MyCancellationTokenSource.CancelAfter(CancelAfterMiliseconds);
@@ -330,7 +331,7 @@ namespace PCRCore.Util
                     // true.
                     IsActive = false;
                 }
-            }, ct);
+            });
             MyCancellationTokenSource.CancelAfter(CancelAfterMiliseconds);
         }
     }

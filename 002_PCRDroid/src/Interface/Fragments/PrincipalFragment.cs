@@ -101,6 +101,7 @@ namespace PCRDroid.Interface.Fragments
 
         public void OnError(string msg)
         {
+            OnServidorException(string.Empty);
         }
 
         public void OnPermissaoException(string msg)
