@@ -23,6 +23,10 @@ namespace PCR.Tests
                 cenario.Tela("digite etChave AB3F9K");
                 Assert.Contains("txtInternet: TextView \"Sem Conexão!\"", cenario.Tela("toque btnRegistrar"));
                 Assert.DoesNotContain("txtInternet", cenario.Tela("toque btnOk_Internet"));
+                // Location denied by the person: the app explains why before asking again.
+                cenario.Tela("voltar");
+                cenario.Tela("permissao ACCESS_FINE_LOCATION off");
+                Assert.Contains("toast: O PCR precisa da sua localização para avisar das PCRs perto de você.", cenario.Tela("toque btnComoUsar"));
             }
         }
     }

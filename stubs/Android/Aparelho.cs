@@ -212,6 +212,10 @@ namespace Android.Hospedagem
         internal static string IdAndroid;
         internal static Assembly App;
         internal static readonly HashSet<string> Permissoes = new HashSet<string>();
+        /// <summary>
+        /// Permissions the person denied (host: permissao ... off): not granted, and the app is told to explain.
+        /// </summary>
+        internal static readonly HashSet<string> Negadas = new HashSet<string>();
         internal static readonly List<Activity> Atividades = new List<Activity>();
         internal static readonly Dictionary<Type, Service> Servicos = new Dictionary<Type, Service>();
         internal static readonly List<Aviso> Avisos = new List<Aviso>();
@@ -383,7 +387,7 @@ namespace Android.Hospedagem
             atividade.Destruir();
         }
 
-        internal static Permission[] Permitir(string[] permissoes) => permissoes.Select(p => Permissoes.Contains(p) ? Permission.Granted : Permission.Denied).ToArray();
+        internal static Permission[] Permitir(string[] permissoes) => permissoes.Select(p => Permissoes.Contains(p) && !Negadas.Contains(p) ? Permission.Granted : Permission.Denied).ToArray();
 
         #endregion
 

@@ -85,7 +85,10 @@ namespace Android.App
 
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
 
-        public View FindViewById(int id) => conteudo?.Procurar(id);
+        /// <summary>
+        /// Android.Resource.Id.Content gives the root of the content view (on Android, the frame holding it).
+        /// </summary>
+        public View FindViewById(int id) => id == Android.Resource.Id.Content ? conteudo : conteudo?.Procurar(id);
 
         public void RunOnUiThread(Action action)
         {

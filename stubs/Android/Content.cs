@@ -39,7 +39,7 @@ namespace Android.Content
 
         public ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => Preferencias.De(name);
 
-        public Permission CheckSelfPermission(string permission) => Aparelho.Permissoes.Contains(permission) ? Permission.Granted : Permission.Denied;
+        public Permission CheckSelfPermission(string permission) => Aparelho.Permitir(new[] { permission })[0];
 
         public string GetString(int resId) => Recursos.Texto(resId);
 

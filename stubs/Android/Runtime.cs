@@ -118,6 +118,7 @@ namespace Android
     {
         public sealed class Id
         {
+            public const int Content = 16908290;
             public const int Message = 16908299;
         }
     }

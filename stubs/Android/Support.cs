@@ -131,7 +131,7 @@ namespace Android.Support.V4.App
 
     public class ActivityCompat : Android.Support.V4.Content.ContextCompat
     {
-        public static bool ShouldShowRequestPermissionRationale(Activity activity, string permission) => false;
+        public static bool ShouldShowRequestPermissionRationale(Activity activity, string permission) => Aparelho.Negadas.Contains(permission);
 
         public static void RequestPermissions(Activity activity, string[] permissions, int requestCode) => activity.RequestPermissions(permissions, requestCode);
     }

@@ -50,9 +50,10 @@ namespace AndroidHost
                 Ligar(true);
                 return nucleo.Executar("tela");
             }
-            if (comando == "gps" || comando == "rede")
+            if (comando == "gps" || comando == "rede" || comando == "permissao")
             {
-                ajustes.RemoveAll(a => a.StartsWith(comando));
+                string chave = comando == "permissao" ? string.Join(" ", linha.Split(' ').Take(2)) + " " : comando;
+                ajustes.RemoveAll(a => a.StartsWith(chave));
                 ajustes.Add(linha);
             }
             return nucleo.Executar(linha);
@@ -167,10 +168,11 @@ namespace AndroidHost
                     return null;
                 case "gps":
                 case "rede":
+                case "permissao":
                     Ajustar(p);
                     return null;
                 default:
-                    return "comandos: tela, toque, digite, dialogo, voltar, notificacao, push, token, gps, rede, boot, espere, sair";
+                    return "comandos: tela, toque, digite, dialogo, voltar, notificacao, push, token, gps, rede, permissao, boot, espere, sair";
             }
         }
 
@@ -191,12 +193,16 @@ namespace AndroidHost
         }
 
         /// <summary>
-        /// "gps lat lon", "gps desligado", "rede on|off": the device's settings.
+        /// "gps lat lon", "gps desligado", "rede on|off", "permissao nome on|off": the device's settings.
         /// </summary>
         static void Ajustar(string[] p)
         {
             if (p[0] == "rede")
                 Aparelho.Rede = p[1] == "on";
+            else if (p[0] == "permissao" && p[2] == "off")
+                Aparelho.Negadas.Add("android.permission." + p[1]);
+            else if (p[0] == "permissao")
+                Aparelho.Negadas.Remove("android.permission." + p[1]);
             else if (p[1] == "desligado")
                 Aparelho.MudarGps(false, null);
             else
@@ -217,6 +223,7 @@ namespace AndroidHost
                 case "token": return "token <valor>";
                 case "gps": return "gps <latitude> <longitude> | gps desligado";
                 case "rede": return "rede on|off";
+                case "permissao": return "permissao <permissão> on|off";
                 case "espere": return "espere <segundos>";
                 default: return comando;
             }

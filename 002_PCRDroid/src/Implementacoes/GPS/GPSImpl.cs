@@ -88,7 +88,7 @@ namespace PCRDroid.Implementacoes.GPS
                     receiver = new GPSServicoReceiver(this);
                     IntentFilter filter = new IntentFilter("GPS_UPDATE");
                     filter.Priority = (int)IntentFilterPriority.HighPriority;
-                    LocalBroadcastManager.GetInstance(activity).RegisterReceiver(receiver, filter);
+                    LocalBroadcastManager.GetInstance(activity ?? context).RegisterReceiver(receiver, filter);
                     Log.Info("PCR", "LoadReceiver Final carreguei gps foreground");
 
                 }
@@ -102,7 +102,7 @@ namespace PCRDroid.Implementacoes.GPS
         {
             if (receiver != null)
             {
-                LocalBroadcastManager.GetInstance(activity).UnregisterReceiver(receiver);
+                LocalBroadcastManager.GetInstance(activity ?? context).UnregisterReceiver(receiver);
                 receiver.Dispose();
                 receiver = null;
             }
@@ -111,8 +111,8 @@ namespace PCRDroid.Implementacoes.GPS
         public override void Dispose()
         {
             StopLocationManager();
-            Intent gpsServicoIntent = new Intent(context, typeof(GPSServico));
-            context.StopService(gpsServicoIntent);
+            Intent gpsServicoIntent = new Intent(context ?? activity, typeof(GPSServico));
+            (context ?? activity).StopService(gpsServicoIntent);
         }
 
         public override void Dispose(object args)
@@ -175,7 +175,7 @@ namespace PCRDroid.Implementacoes.GPS
                 if (ActivityCompat.ShouldShowRequestPermissionRationale(activity,
                     Android.Manifest.Permission.AccessFineLocation))
                 {
-                    Snackbar.Make(rootLayout, Resource.String.permission_location_rationale, Snackbar.LengthIndefinite)
+                    Snackbar.Make(rootLayout ?? activity.FindViewById(Android.Resource.Id.Content), Resource.String.permission_location_rationale, Snackbar.LengthIndefinite)
                             .SetAction("OK", (View c) =>
                             {
                                 ActivityCompat.RequestPermissions(activity,
@@ -203,7 +203,7 @@ namespace PCRDroid.Implementacoes.GPS
 
             locationCriteria.PowerRequirement = Power.Medium;
             string providerName = locationManager.GetBestProvider(locationCriteria, true);
-            Location locationT = locationManager.GetLastKnownLocation(providerName);
+            Location locationT = providerName == null ? null : locationManager.GetLastKnownLocation(providerName);
             if (locationT == null)
             {
                 Log.Info("PCR", "Coordenada NULA ");
