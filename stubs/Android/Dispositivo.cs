@@ -149,6 +149,13 @@ namespace Android.Media
         public void Start() => tocando = true;
 
         public void Stop() => tocando = false;
+
+        public void Release()
+        {
+            tocando = false;
+            lock (Aparelho.Trava)
+                Aparelho.Players.Remove(this);
+        }
     }
 }
 

@@ -37,9 +37,10 @@ namespace PCRDroid.Implementacoes.MediaPlayers
 
         private static MediaPlayer CriaAlertaSonoro(int resourceId, bool looping)
         {
-            if (looping && Players != null)
+            if (Players != null)
             {
                 InterrompeAlertaSonoro();
+                Players.Release();
                 Players = null;
             }
 
