@@ -170,6 +170,11 @@ namespace PCRDroid.Util
                     }
                 });
             }
+            else
+            {
+                // Já há um alerta Sim/Não aberto: a chamada termina sem resposta, em vez de esperar para sempre
+                tcs.TrySetCanceled();
+            }
             return tcs.Task;
 
         }
@@ -197,10 +202,10 @@ namespace PCRDroid.Util
         {
             texto = texto != null && texto.Length > 180 ? texto.Substring(0, 180) : texto;
             Toast toast = Toast.MakeText(Android.App.Application.Context, texto, ToastLength.Long);
-            TextView toastView = (TextView)toast.View.FindViewById(Android.Resource.Id.Message);
-            toastView.SetBackgroundColor(Color.Red);
-            toastView.SetTextColor(Color.White);
-            toast.View.SetBackgroundColor(Color.Red);
+            TextView toastView = (TextView)toast.View?.FindViewById(Android.Resource.Id.Message);
+            toastView?.SetBackgroundColor(Color.Red);
+            toastView?.SetTextColor(Color.White);
+            toast.View?.SetBackgroundColor(Color.Red);
             toast.Show();
         }
 

@@ -15,7 +15,7 @@ namespace PCRDroid.Util
                 texto,
                 ToastLength.Long);
             var view = toast.View;
-            var textview = (TextView)view.FindViewById(Android.Resource.Id.Message);
+            var textview = (TextView)view?.FindViewById(Android.Resource.Id.Message);
             toast.Show();
         }
 
