@@ -86,6 +86,7 @@ namespace PCRDroid.Util
             catch (Java.Lang.IllegalStateException ex)
             {
                 BaseAppCenter.AppCrash(ex, "Fragments", "");
+                throw;
             }
         }
 
