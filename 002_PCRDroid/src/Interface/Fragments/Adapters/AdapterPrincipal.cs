@@ -40,7 +40,7 @@ namespace PCRDroid.Interface.Fragments.Adapters
                                     telefones = g.Select(v => v.Central?.Trim())
                                                  .Aggregate((atual, proxima) => atual != ""
                                                      ? $"{atual}\n{proxima}"
-                                                     : "")
+                                                     : proxima)
                                 })
                           .Select(c => new Tuple<string, string>(c.central, c.telefones));
 
