@@ -32,6 +32,7 @@ namespace Android.Hospedagem
         {
             public long Quando;
             public Action Acao;
+            public object Dono;
         }
 
         static readonly List<Tarefa> fila = new List<Tarefa>();
@@ -47,14 +48,23 @@ namespace Android.Hospedagem
             thread.Start();
         }
 
-        internal static void Postar(Action acao, long atrasoMs = 0)
+        internal static void Postar(Action acao, long atrasoMs = 0, object dono = null)
         {
             lock (fila)
             {
                 long quando = relogio.ElapsedMilliseconds + atrasoMs;
-                fila.Insert(fila.FindLastIndex(t => t.Quando <= quando) + 1, new Tarefa { Quando = quando, Acao = acao });
+                fila.Insert(fila.FindLastIndex(t => t.Quando <= quando) + 1, new Tarefa { Quando = quando, Acao = acao, Dono = dono });
                 Monitor.PulseAll(fila);
             }
+        }
+
+        /// <summary>
+        /// Drops the pending posts of that action made through that handler.
+        /// </summary>
+        internal static void Retirar(Action acao, object dono)
+        {
+            lock (fila)
+                fila.RemoveAll(t => t.Acao == acao && t.Dono == dono);
         }
 
         /// <summary>
@@ -185,6 +195,18 @@ namespace Android.Hospedagem
         /// </summary>
         internal static string Resolver(string valor) => valor != null && valor.StartsWith("@string/") ? Texto(valor.Substring(8)) : valor;
 
+        /// <summary>
+        /// A colour of values/colors.xml ("#RRGGBB" or "#AARRGGBB") as its ARGB value.
+        /// </summary>
+        internal static int Cor(int id)
+        {
+            string nome = Nome("color", id);
+            var cor = XDocument.Load(Path.Combine(Pasta, "Resources", "values", "colors.xml")).Root.Elements("color").FirstOrDefault(c => (string)c.Attribute("name") == nome)
+                ?? throw new Android.Content.Res.Resources.NotFoundException("Color resource " + nome);
+            string valor = cor.Value.Trim().TrimStart('#');
+            return unchecked((int)Convert.ToUInt32(valor.Length == 6 ? "FF" + valor : valor, 16));
+        }
+
         internal static XElement Layout(int id) => XDocument.Load(Path.Combine(Pasta, "Resources", "layout", Nome("layout", id) + ".xml")).Root;
     }
 
@@ -236,9 +258,10 @@ namespace Android.Hospedagem
         /// <summary>
         /// Starts the app's process: resources, the main thread and the [Application] class; then,
         /// as a launcher does, the activity with MainLauncher = true, or, after a boot, only the
-        /// BOOT_COMPLETED broadcast to the app's receivers.
+        /// BOOT_COMPLETED broadcast to the app's receivers, or, after the system killed the process,
+        /// only the START_STICKY services it had running (named in pegajosos), each with a null intent.
         /// </summary>
-        internal static void Ligar(Assembly app, string pastaDados, string idAndroid, bool boot)
+        internal static void Ligar(Assembly app, string pastaDados, string idAndroid, bool boot, string[] pegajosos = null)
         {
             App = app;
             PastaDados = pastaDados;
@@ -264,6 +287,9 @@ namespace Android.Hospedagem
                 aplicacao.OnCreate();
                 if (boot)
                     Difundir(Intent.ActionBootCompleted);
+                else if (pegajosos != null)
+                    foreach (var nome in pegajosos)
+                        IniciarServico(app.GetType(nome, true), null);
                 else
                     IniciarAtividade(new Intent(aplicacao, app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)));
                 return 0;
@@ -389,19 +415,25 @@ namespace Android.Hospedagem
 
         #region Serviços e difusões
 
-        internal static void IniciarServico(Intent intent)
+        internal static void IniciarServico(Intent intent) => IniciarServico(intent.Componente, intent);
+
+        /// <summary>
+        /// Creates the service if it is not running and hands it the intent; whether its answer was
+        /// START_STICKY is kept for when the system kills the process.
+        /// </summary>
+        internal static void IniciarServico(Type tipo, Intent intent)
         {
             Service servico;
             lock (Trava)
-                Servicos.TryGetValue(intent.Componente, out servico);
+                Servicos.TryGetValue(tipo, out servico);
             if (servico == null)
             {
-                servico = (Service)Activator.CreateInstance(intent.Componente);
+                servico = (Service)Activator.CreateInstance(tipo);
                 lock (Trava)
-                    Servicos[intent.Componente] = servico;
+                    Servicos[tipo] = servico;
                 servico.OnCreate();
             }
-            servico.OnStartCommand(intent, 0, ++servico.inicios);
+            servico.pegajoso = servico.OnStartCommand(intent, 0, ++servico.inicios) == StartCommandResult.Sticky;
         }
 
         internal static void PararServico(Type tipo)

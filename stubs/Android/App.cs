@@ -190,6 +190,7 @@ namespace Android.App
     public abstract class Service : ContextWrapper
     {
         internal int inicios;
+        internal bool pegajoso;
 
         public virtual void OnCreate() { }
 

@@ -387,8 +387,10 @@ namespace Android.OS
 
         public bool PostDelayed(Action action, long delayMillis)
         {
-            Principal.Postar(action, delayMillis);
+            Principal.Postar(action, delayMillis, this);
             return true;
         }
+
+        public void RemoveCallbacks(Action action) => Principal.Retirar(action, this);
     }
 }

@@ -25,6 +25,8 @@ namespace Android.Support.V4.Content
     public class ContextCompat : Java.Lang.Object
     {
         public static Permission CheckSelfPermission(Context context, string permission) => context.CheckSelfPermission(permission);
+
+        public static int GetColor(Context context, int id) => Recursos.Cor(id);
     }
 
     public sealed class LocalBroadcastManager : Java.Lang.Object

@@ -1,8 +1,8 @@
 /*
  * The phone for the PCR app, for a person (Programa) or a test: Executar takes one command line
  * and gives back the screen printed after it, once the main thread is idle and the work the command
- * started has ended. The app runs in its own AppDomain, its process: a boot restarts it, Dispose
- * ends it; preferences, device id and Firebase state stay in the data folder.
+ * started has ended. The app runs in its own AppDomain, its process: a boot or a kill restarts it,
+ * Dispose ends it; preferences, device id and Firebase state stay in the data folder.
  */
 using System;
 using System.Collections.Generic;
@@ -44,10 +44,11 @@ namespace AndroidHost
         {
             linha = linha.Trim();
             string comando = linha.Split(' ')[0];
-            if (comando == "boot")
+            if (comando == "boot" || comando == "matar")
             {
+                string[] pegajosos = comando == "matar" ? nucleo.Pegajosos() : null;
                 AppDomain.Unload(dominio);
-                Ligar(true);
+                Ligar(comando == "boot", pegajosos);
                 return nucleo.Executar("tela");
             }
             if (comando == "gps" || comando == "rede")
@@ -59,9 +60,10 @@ namespace AndroidHost
         }
 
         /// <summary>
-        /// A new process for the app; the device's GPS and network settings carry over.
+        /// A new process for the app; the device's GPS and network settings carry over. After a
+        /// kill, it runs only the START_STICKY services that were running.
         /// </summary>
-        void Ligar(bool boot)
+        void Ligar(bool boot, string[] pegajosos = null)
         {
             var setup = new AppDomainSetup
             {
@@ -70,7 +72,7 @@ namespace AndroidHost
             };
             dominio = AppDomain.CreateDomain("PCR", null, setup);
             nucleo = (Nucleo)dominio.CreateInstanceAndUnwrap(typeof(Nucleo).Assembly.FullName, typeof(Nucleo).FullName);
-            nucleo.Ligar(pastaDados, idAparelho, boot, ajustes.ToArray());
+            nucleo.Ligar(pastaDados, idAparelho, boot, ajustes.ToArray(), pegajosos);
         }
 
         public void Dispose() => AppDomain.Unload(dominio);
@@ -83,18 +85,27 @@ namespace AndroidHost
     {
         public override object InitializeLifetimeService() => null;
 
-        public void Ligar(string pastaDados, string idAparelho, bool boot, string[] ajustes)
+        public void Ligar(string pastaDados, string idAparelho, bool boot, string[] ajustes, string[] pegajosos)
         {
             foreach (var ajuste in ajustes)
                 Ajustar(ajuste.Split(' '));
             int antes = Aparelho.Ocupados();
-            Aparelho.Ligar(Assembly.Load("PCRDroid"), pastaDados, idAparelho, boot);
+            Aparelho.Ligar(Assembly.Load("PCRDroid"), pastaDados, idAparelho, boot, pegajosos);
             Aparelho.Assentar(antes);
             if (!boot)
             {
                 Aparelho.NovoToken(null);
                 Aparelho.Assentar(antes);
             }
+        }
+
+        /// <summary>
+        /// The running services whose last OnStartCommand answered START_STICKY.
+        /// </summary>
+        public string[] Pegajosos()
+        {
+            lock (Aparelho.Trava)
+                return Aparelho.Servicos.Where(s => s.Value.pegajoso).Select(s => s.Key.FullName).ToArray();
         }
 
         public string Executar(string linha)
@@ -146,6 +157,16 @@ namespace AndroidHost
                         return dialogo == null ? "nenhum diálogo aberto" : "o diálogo não tem o botão " + resto;
                     Principal.Postar(() => dialogo.Pressionar(botao));
                     return null;
+                case "pausa":
+                    var coberta = Aparelho.Topo;
+                    if (coberta?.estado != Activity.Estado.Retomada)
+                        return "nenhuma atividade em primeiro plano";
+                    Principal.Postar(() =>
+                    {
+                        coberta.Pausar();
+                        coberta.Retomar();
+                    });
+                    return null;
                 case "voltar":
                     var aberto = Aparelho.Dialogos.LastOrDefault();
                     if (aberto != null)
@@ -170,7 +191,7 @@ namespace AndroidHost
                     Ajustar(p);
                     return null;
                 default:
-                    return "comandos: tela, toque, digite, dialogo, voltar, notificacao, push, token, gps, rede, boot, espere, sair";
+                    return "comandos: tela, toque, digite, dialogo, pausa, voltar, notificacao, push, token, gps, rede, boot, matar, espere, sair";
             }
         }
 
