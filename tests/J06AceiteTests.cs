@@ -49,5 +49,23 @@ namespace PCR.Tests
                 Assert.DoesNotContain("Aceita", cenario.Central("estado"));
             }
         }
+
+        [Fact]
+        public void Segundo_alerta_com_outro_prazo_expira_no_seu_prazo()
+        {
+            using (var cenario = new Cenario())
+            {
+                cenario.Registrar("AB3F9K");
+                cenario.Alerta(1001, tempoExpira: 7);
+                cenario.Tela("dialogo Não");
+                cenario.Tela("dialogo Ok");
+                // Offered at the service's next check (within 5 s) for 7 s.
+                Assert.Contains("notificação: True PCR | Voluntário Ativo", cenario.Tela("espere 13"));
+                Assert.Contains("Deseja atender a chamada?", cenario.Alerta(1002, tempoExpira: 60));
+                cenario.Tela("espere 6");
+                Assert.Contains("notificação: Alerta Vida | Paciente em PCR [Sim] [Não]", cenario.Tela("espere 8"));
+                Assert.Contains("[DadosAtendimentoFragment]", cenario.Tela("dialogo Sim"));
+            }
+        }
     }
 }

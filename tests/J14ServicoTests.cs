@@ -23,6 +23,10 @@ namespace PCR.Tests
                 tela = cenario.Tela("boot");
                 Assert.Contains("== nenhuma atividade aberta ==", tela);
                 Assert.Contains(Ativo, tela);
+                // The system kills the process; the sticky service comes back with a null intent.
+                tela = cenario.Tela("matar");
+                Assert.Contains("== nenhuma atividade aberta ==", tela);
+                Assert.Contains(Ativo, tela);
             }
         }
     }

@@ -434,7 +434,6 @@ namespace PCRDroid
         protected override void OnStart()
         {
             base.OnStart();
-            presentMain.InscreverEventoNotificacao();
         }
 
         protected override void OnPause()
@@ -452,6 +451,7 @@ namespace PCRDroid
 
 
             base.OnResume();
+            presentMain.InscreverEventoNotificacao();
 
             StubGPS.Carrega(this);
 

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.OS;
+using Android.Support.V4.Content;
 using Android.Util;
 using PCRDroid.Implementacoes.MediaPlayers;
 using PCRDroid.Stubs;
@@ -88,6 +89,7 @@ namespace PCRDroid
                     {
                         StubPushNotifications.ResetNovaPushTipoPCR();
                         StubPushNotifications.ResetNovaPushTipoDesativa();
+                        handler.PostDelayed(runnable, ConstantsAndroid.DELAY_BETWEEN_LOG_MESSAGES);
                     }
                 };
             }
@@ -121,7 +123,7 @@ namespace PCRDroid
         {
             try
             {
-                if (intent.Action.Equals(ConstantsAndroid.ACTION_START_SERVICE))
+                if (intent == null || intent.Action.Equals(ConstantsAndroid.ACTION_START_SERVICE))
                 {
                     StubStorageProvider.Carrega();
 
@@ -223,7 +225,7 @@ namespace PCRDroid
                    .SetContentTitle(titulo)
                    .SetContentText(subTitulo)
                    .SetSmallIcon(Resource.Mipmap.ic_launcher_round)
-                   .SetColor(Resource.Color.notification_color_true)
+                   .SetColor(ContextCompat.GetColor(this, Resource.Color.notification_color_true))
                    .SetContentIntent(foregroundGPS ? BuildIntentToGPSConfig() : BuildIntentToShowMainActivity())
                    .SetOngoing(true)
                    .SetWhen(0)
@@ -238,7 +240,7 @@ namespace PCRDroid
                    .SetContentTitle(titulo)
                    .SetContentText(subTitulo)
                    .SetSmallIcon(Resource.Mipmap.ic_launcher_round)
-                   .SetColor(Resource.Color.notification_color_true)
+                   .SetColor(ContextCompat.GetColor(this, Resource.Color.notification_color_true))
                    .SetContentIntent(foregroundGPS ? BuildIntentToGPSConfig() : BuildIntentToShowMainActivity())
                    .SetOngoing(true)
                    .SetWhen(0)
@@ -278,7 +280,7 @@ namespace PCRDroid
                   .SetContentTitle(titulo)
                   .SetContentText(subtitulo)
                   .SetSmallIcon(Resource.Mipmap.ic_launcher_round)
-                  .SetColor(Resource.Color.notification_color_true)
+                  .SetColor(ContextCompat.GetColor(this, Resource.Color.notification_color_true))
                   .SetContentIntent(BuildIntentToShowMainActivity())
                   .SetOngoing(true)
                   .AddAction(BuildSimAction())
@@ -361,6 +363,7 @@ namespace PCRDroid
                 timerSimNao = new Timer(tempoExpiraPcr);
                 timerSimNao.Elapsed += TimerElapsedSimNao;
             }
+            timerSimNao.Interval = tempoExpiraPcr;
             timerSimNao.Start();
         }
 
@@ -380,6 +383,9 @@ namespace PCRDroid
 
         public override void OnDestroy()
         {
+            handler?.RemoveCallbacks(runnable);
+            timerDesligaSom?.Dispose();
+            timerSimNao?.Dispose();
             base.OnDestroy();
         }
     }

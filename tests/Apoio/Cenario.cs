@@ -113,14 +113,14 @@ namespace PCR.Tests.Apoio
 
         /// <summary>
         /// The central's alert push (Tipo 1) of a pcrab case (1001 or 1002) to AB3F9K's volunteer,
-        /// sent atraso seconds ago.
+        /// sent atraso seconds ago, with corpo as its notification's body.
         /// </summary>
-        public string Alerta(int codPaciente, int raio = 2000, int tempoExpira = 60, int atraso = 0)
+        public string Alerta(int codPaciente, int raio = 2000, int tempoExpira = 60, int atraso = 0, string corpo = "Paciente em PCR")
         {
             string local = codPaciente == 1001 ? "-23.5614 Longitude=-46.6559" : "-23.5598 Longitude=-46.6582";
             return Tela("push pcrab-voluntario-0001 DataEnvio=" + DateTime.Now.AddSeconds(-atraso).ToString("dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)
                 + " Latitude=" + local + " Raio=" + raio + " TempoExpiraPCR=" + tempoExpira + " TagBroker=ab FCMTopico=pcrab-voluntario-0001 CodPaciente=" + codPaciente
-                + " Tipo=1 Notification={\"body\":\"Paciente em PCR\",\"title\":\"Alerta Vida\"}");
+                + " Tipo=1 Notification={\"body\":\"" + corpo + "\",\"title\":\"Alerta Vida\"}");
         }
 
         public void Dispose()

@@ -180,10 +180,7 @@ namespace PCRDroid.Implementacoes.Firebase
                             break;
 
                         case "Notification":
-                            string[] teste = entry.Value.Split(',', '"', ':');
-                            string title = teste[4];
-                            string body = teste[10];
-                            notificacao.Notificacao = new NotificacaoDTO.NotificacaoBody(title, body);
+                            notificacao.Notificacao = JsonConvert.DeserializeObject<NotificacaoDTO.NotificacaoBody>(entry.Value);
                             break;
 
                         default:
