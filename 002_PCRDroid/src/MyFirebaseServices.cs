@@ -68,6 +68,8 @@ namespace PCRDroid
             catch(Exception e)
             {
                 Android.Util.Log.Info("PCR", e.StackTrace);
+                BaseAppCenter.AppCrash(e, "MyFirebaseMessagingService", "Ao tentar tratar uma notificação recebida do Firebase");
+                StubGPS.Dispose(this);
             }
         }
 

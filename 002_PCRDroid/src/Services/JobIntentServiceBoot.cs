@@ -57,17 +57,17 @@ namespace PCRDroid.Services
             {
                 if (ConsultaStatusStorageDispositivo())
                 {
-                    var startServiceIntent = new Intent(c, typeof(PCRService));
+                    var startServiceIntent = new Intent(this, typeof(PCRService));
                     startServiceIntent.SetAction("com.garrozo.pcr.action.START_SERVICE");
 
                     if ((Int32)Build.VERSION.SdkInt >= 26)
                     {
-                        c.StartForegroundService(startServiceIntent);
+                        StartForegroundService(startServiceIntent);
                         Log.Info(PCRDroid.Util.Application.PCR, "job >8 ");
                     }
                     else
                     {
-                        c.StartService(startServiceIntent);
+                        StartService(startServiceIntent);
                         Log.Info(PCRDroid.Util.Application.PCR, "job <8");
                     }
                 }

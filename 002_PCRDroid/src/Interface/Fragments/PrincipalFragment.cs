@@ -28,9 +28,9 @@ namespace PCRDroid.Interface.Fragments
     {
         /// <summary>
         /// Set only by the one-argument constructor. When true, OnViewCreated shows the closing
-        /// thank-you alert.
+        /// thank-you alert once and clears it.
         /// </summary>
-        private readonly bool pcrFoiEncerrada;
+        private bool pcrFoiEncerrada;
         public const string TAG = "PrincipalFragment";
         /// <summary>
         /// Static, so it holds the presenter of the most recently created view. A new fragment
@@ -151,6 +151,7 @@ namespace PCRDroid.Interface.Fragments
                 Log.Info("PCR", "Chamaria a dialog de 'Obrigado por sua colaboração no PrincipalFragment'");
                 Dialogs.AlertaSimples(Activity, "PCR Encerrada", "Obrigado pela sua colaboração", Activity.GetString(Resource.String.ok),
                     null, nameof(OnViewCreated));
+                pcrFoiEncerrada = false;
             }
 
         }
