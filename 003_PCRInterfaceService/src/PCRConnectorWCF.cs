@@ -40,7 +40,7 @@ namespace PCRInterfaceService
         public IPCRServiceWCF GetClient()
         {
             ChannelFactory<IPCRServiceWCF> factory = new ChannelFactory<IPCRServiceWCF>(this.GetBinding(), this.GetEndpoint());
-            return factory.CreateChannel();
+            return ConexaoWCF.CriaCanal(factory, this.serviceURI, this.userName, this.password);
         }
 
         /// <summary>
@@ -119,13 +119,13 @@ namespace PCRInterfaceService
         {
             var ws = this.GetTransactionService();
 
-            return ws.VersaoServico();
+            return ConexaoWCF.ExecutaEFecha(ws, w => w.VersaoServico());
         }
 
         public IPCRServiceWCF_V2_16_0 GetClient_V2_16_0()
         {
             ChannelFactory<IPCRServiceWCF_V2_16_0> factory = new ChannelFactory<IPCRServiceWCF_V2_16_0>(this.GetBinding(), this.GetEndpoint());
-            return factory.CreateChannel();
+            return ConexaoWCF.CriaCanal(factory, this.serviceURI, this.userName, this.password);
         }
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace PCRInterfaceService
         public DCRespRegistraDispositivo RegistraDispositivo(string chave, string instalacao)
         {
             var ws = this.GetTransactionService_V2_16_0();
-            return ws.RegistraDispositivo(chave, instalacao);
+            return ConexaoWCF.ExecutaEFecha(ws, w => w.RegistraDispositivo(chave, instalacao));
         }
 
         /// <summary>
@@ -158,7 +158,7 @@ namespace PCRInterfaceService
         public DCRespConsultaDispositivo ConsultaDispositivo(string instalacao)
         {
             var ws = this.GetTransactionService_V2_16_0();
-            return ws.ConsultaDispositivo(instalacao);
+            return ConexaoWCF.ExecutaEFecha(ws, w => w.ConsultaDispositivo(instalacao));
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace PCRInterfaceService
         public DCRespGenericaPCR AtualizaRegistroFCM(string instalacao, DCFCMData fcm)
         {
             var ws = this.GetTransactionService_V2_16_0();
-            return ws.AtualizaRegistroFCM(instalacao, fcm);
+            return ConexaoWCF.ExecutaEFecha(ws, w => w.AtualizaRegistroFCM(instalacao, fcm));
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace PCRInterfaceService
         public DCRespGenericaPCR ConfirmaPCR(string instalacao, int codPaciente)
         {
             var ws = this.GetTransactionService_V2_16_0();
-            return ws.ConfirmaPCR(instalacao, codPaciente);
+            return ConexaoWCF.ExecutaEFecha(ws, w => w.ConfirmaPCR(instalacao, codPaciente));
         }
 
         /// <summary>
@@ -185,31 +185,31 @@ namespace PCRInterfaceService
         public DCRespAceitaPCR AceitaPCR(string instalacao, int codPaciente)
         {
             var ws = this.GetTransactionService_V2_16_0();
-            return ws.AceitaPCR(instalacao, codPaciente);
+            return ConexaoWCF.ExecutaEFecha(ws, w => w.AceitaPCR(instalacao, codPaciente));
         }
 
         public DCRespGenericaPCR ACaminhoPCR(string instalacao, int codPaciente)
         {
             var ws = this.GetTransactionService_V2_16_0();
-            return ws.ACaminhoPCR(instalacao, codPaciente);
+            return ConexaoWCF.ExecutaEFecha(ws, w => w.ACaminhoPCR(instalacao, codPaciente));
         }
 
         public DCRespGenericaPCR RecusaPCR(string instalacao, int codPaciente)
         {
             var ws = this.GetTransactionService_V2_16_0();
-            return ws.RecusaPCR(instalacao, codPaciente);
+            return ConexaoWCF.ExecutaEFecha(ws, w => w.RecusaPCR(instalacao, codPaciente));
         }
 
         public DCRespGenericaPCR DesistePCR(string instalacao, int codPaciente)
         {
             var ws = this.GetTransactionService_V2_16_0();
-            return ws.DesistePCR(instalacao, codPaciente);
+            return ConexaoWCF.ExecutaEFecha(ws, w => w.DesistePCR(instalacao, codPaciente));
         }
 
         public DCRespGenericaPCR NoLocalPCR(string instalacao, int codPaciente)
         {
             var ws = this.GetTransactionService_V2_16_0();
-            return ws.NoLocalPCR(instalacao, codPaciente);
+            return ConexaoWCF.ExecutaEFecha(ws, w => w.NoLocalPCR(instalacao, codPaciente));
         }
     }
 }

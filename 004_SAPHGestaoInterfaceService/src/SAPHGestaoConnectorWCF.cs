@@ -39,7 +39,7 @@ namespace SAPHGestaoInterfaceService
         public ISAPHGestaoServiceWCF GetClient()
         {
             var server = new ChannelFactory<ISAPHGestaoServiceWCF>(this.GetBinding(), this.GetEndpoint());
-            return server.CreateChannel();
+            return ConexaoWCF.CriaCanal(server, this.serviceURI, this.userName, this.password);
         }
 
         // Metodo privado que retorna o Service de Conexão com o WCF
@@ -110,14 +110,14 @@ namespace SAPHGestaoInterfaceService
         /// <returns>Versão de Leitura</returns>
         public string VersaoServico()
         {
-            return this.GetTransactionService().VersaoServico();
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService(), ws => ws.VersaoServico());
         }
 
         // Método para retornar o Client original do WCF:
         public ISAPHGestaoServiceWCF_V2_12_10 GetClient_V2_12_10()
         {
             var server = new ChannelFactory<ISAPHGestaoServiceWCF_V2_12_10>(this.GetBinding(), this.GetEndpoint());
-            return server.CreateChannel();
+            return ConexaoWCF.CriaCanal(server, this.serviceURI, this.userName, this.password);
         }
 
         // Metodo privado que retorna o Service de Conexão com o WCF
@@ -139,7 +139,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary> 
         public V2_12_10.DataContracts.DCTesteLogin TesteLogin(V2_12_10.DataContracts.DCLogin loginInfo)
         {
-            return this.GetTransactionService_V2_12_10().TesteLogin(loginInfo);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_12_10(), ws => ws.TesteLogin(loginInfo));
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary> 
         public V2_12_10.DataContracts.DCConsultaChamados ConsultaChamados(V2_12_10.DataContracts.DCLogin loginInfo, V2_12_10.DataContracts.DCConsultaChamados.FiltroChamados filtro)
         {
-            return this.GetTransactionService_V2_12_10().ConsultaChamados(loginInfo, filtro);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_12_10(), ws => ws.ConsultaChamados(loginInfo, filtro));
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_12_10.DataContracts.DCConsultaFiltrosEquipes ConsultaFiltrosEquipes(V2_12_10.DataContracts.DCLogin loginInfo)
         {
-            return this.GetTransactionService_V2_12_10().ConsultaFiltrosEquipes(loginInfo);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_12_10(), ws => ws.ConsultaFiltrosEquipes(loginInfo));
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_12_10.DataContracts.DCConsultaEquipes ConsultaEquipes(V2_12_10.DataContracts.DCLogin loginInfo, V2_12_10.DataContracts.DCConsultaEquipes.FiltroEquipes filtro)
         {
-            return GetTransactionService_V2_12_10().ConsultaEquipes(loginInfo, filtro);
+            return ConexaoWCF.ExecutaEFecha(GetTransactionService_V2_12_10(), ws => ws.ConsultaEquipes(loginInfo, filtro));
         }
 
         /// <summary>
@@ -171,7 +171,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_12_10.DataContracts.DCConsultaDetalhesEquipes ConsultaDetalhesEquipes(V2_12_10.DataContracts.DCLogin loginInfo, int CodigoEquipe)
         {
-            return GetTransactionService_V2_12_10().ConsultaDetalhesEquipes(loginInfo, CodigoEquipe);
+            return ConexaoWCF.ExecutaEFecha(GetTransactionService_V2_12_10(), ws => ws.ConsultaDetalhesEquipes(loginInfo, CodigoEquipe));
         }
 
         /// <summary>
@@ -179,7 +179,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_12_10.DataContracts.DCConsultaFilaLigacoes ConsultaFilaLigacoes(V2_12_10.DataContracts.DCLogin loginInfo, int tipoGrupo)
         {
-            return GetTransactionService_V2_12_10().ConsultaFilaLigacoes(loginInfo, tipoGrupo);
+            return ConexaoWCF.ExecutaEFecha(GetTransactionService_V2_12_10(), ws => ws.ConsultaFilaLigacoes(loginInfo, tipoGrupo));
         }
 
         /// <summary>
@@ -187,7 +187,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_12_10.DataContracts.DCConsultaParametrizacao ConsultaParametrizacao(V2_12_10.DataContracts.DCLogin loginInfo)
         {
-            return GetTransactionService_V2_12_10().ConsultaParametrizacao(loginInfo);
+            return ConexaoWCF.ExecutaEFecha(GetTransactionService_V2_12_10(), ws => ws.ConsultaParametrizacao(loginInfo));
         }
 
         /// <summary>
@@ -195,14 +195,14 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_12_10.DataContracts.DCConsultaPosicoesAtendimento ConsultaPosicoesAtendimento(V2_12_10.DataContracts.DCLogin loginInfo, int tipoGrupo)
         {
-            return GetTransactionService_V2_12_10().ConsultaPosicoesAtendimento(loginInfo, tipoGrupo);
+            return ConexaoWCF.ExecutaEFecha(GetTransactionService_V2_12_10(), ws => ws.ConsultaPosicoesAtendimento(loginInfo, tipoGrupo));
         }
 
         // Método para retornar o Client original do WCF:
         public ISAPHGestaoServiceWCF_V2_15_0 GetClient_V2_15_0()
         {
             var server = new ChannelFactory<ISAPHGestaoServiceWCF_V2_15_0>(this.GetBinding(), this.GetEndpoint());
-            return server.CreateChannel();
+            return ConexaoWCF.CriaCanal(server, this.serviceURI, this.userName, this.password);
         }
 
         // Metodo privado que retorna o Service de Conexão com o WCF
@@ -224,7 +224,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary> 
         public V2_15_0.DataContracts.DCTesteCredenciais TesteCredenciais(V2_15_0.DataContracts.DCCredencial credencial)
         {
-            return this.GetTransactionService_V2_15_0().TesteCredenciais(credencial);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.TesteCredenciais(credencial));
         }
 
         /// <summary>
@@ -232,7 +232,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary> 
         public V2_15_0.DataContracts.DCConsultaParametrizacao_V2_15_0 ConsultaParametrizacao_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial)
         {
-            return this.GetTransactionService_V2_15_0().ConsultaParametrizacao_V2_15_0(credencial);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.ConsultaParametrizacao_V2_15_0(credencial));
         }
 
         /// <summary>
@@ -240,7 +240,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary> 
         public V2_15_0.DataContracts.DCConsultaAcessos ConsultaAcessos(V2_15_0.DataContracts.DCCredencial credencial)
         {
-            return this.GetTransactionService_V2_15_0().ConsultaAcessos(credencial);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.ConsultaAcessos(credencial));
         }
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_15_0.DataContracts.DCConsultaFiltrosEquipes_V2_15_0 ConsultaFiltrosEquipes_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial)
         {
-            return this.GetTransactionService_V2_15_0().ConsultaFiltrosEquipes_V2_15_0(credencial);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.ConsultaFiltrosEquipes_V2_15_0(credencial));
         }
 
         /// <summary>
@@ -256,7 +256,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_15_0.DataContracts.DCConsultaEquipes_V2_15_0 ConsultaEquipes_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCConsultaEquipes_V2_15_0.FiltroEquipes filtro)
         {
-            return this.GetTransactionService_V2_15_0().ConsultaEquipes_V2_15_0(credencial, escopo, filtro);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.ConsultaEquipes_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -264,7 +264,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_15_0.DataContracts.DCConsultaDetalhesEquipes_V2_15_0 ConsultaDetalhesEquipes_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, int codigoEquipe)
         {
-            return this.GetTransactionService_V2_15_0().ConsultaDetalhesEquipes_V2_15_0(credencial, codigoEquipe);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.ConsultaDetalhesEquipes_V2_15_0(credencial, codigoEquipe));
         }
 
         /// <summary>
@@ -272,7 +272,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_15_0.DataContracts.DCConsultaFilaLigacoes_V2_15_0 ConsultaFilaLigacoes_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, int tipoGrupo)
         {
-            return this.GetTransactionService_V2_15_0().ConsultaFilaLigacoes_V2_15_0(credencial, tipoGrupo);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.ConsultaFilaLigacoes_V2_15_0(credencial, tipoGrupo));
         }
 
         /// <summary>
@@ -280,7 +280,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_15_0.DataContracts.DCConsultaPosicoesAtendimento_V2_15_0 ConsultaPosicoesAtendimento_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, int tipoGrupo)
         {
-            return this.GetTransactionService_V2_15_0().ConsultaPosicoesAtendimento_V2_15_0(credencial, tipoGrupo);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.ConsultaPosicoesAtendimento_V2_15_0(credencial, tipoGrupo));
         }
 
         /// <summary>
@@ -288,7 +288,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary> 
         public V2_15_0.DataContracts.DCConsultaChamados_V2_15_0 ConsultaChamados_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCConsultaChamados_V2_15_0.FiltroChamados filtro)
         {
-            return this.GetTransactionService_V2_15_0().ConsultaChamados_V2_15_0(credencial, escopo, filtro);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.ConsultaChamados_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_15_0.DataContracts.DCConsultaDetalhesChamado_V2_15_0 ConsultaDetalhesChamado_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, int codigoChamado)
         {
-            return this.GetTransactionService_V2_15_0().ConsultaDetalhesChamado_V2_15_0(credencial, codigoChamado);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.ConsultaDetalhesChamado_V2_15_0(credencial, codigoChamado));
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary> 
         public V2_15_0.DataContracts.DCConsultaQuantidadeBoletins_V2_15_0 ConsultaQuantidadeBoletins_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroBoletins_V2_15_0 filtro)
         {
-            return this.GetTransactionService_V2_15_0().ConsultaQuantidadeBoletins_V2_15_0(credencial, escopo, filtro);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.ConsultaQuantidadeBoletins_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -312,7 +312,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_15_0.DataContracts.DCConsultaBoletins_V2_15_0 ConsultaBoletins_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroBoletins_V2_15_0 filtro, int registroInicial, int registroFinal)
         {
-            return this.GetTransactionService_V2_15_0().ConsultaBoletins_V2_15_0(credencial, escopo, filtro, registroInicial, registroFinal);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.ConsultaBoletins_V2_15_0(credencial, escopo, filtro, registroInicial, registroFinal));
         }
 
         /// <summary>
@@ -320,7 +320,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_15_0.DataContracts.DCDownloadBoletim_V2_15_0 DownloadBoletim_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, int codigoPaciente)
         {
-            return this.GetTransactionService_V2_15_0().DownloadBoletim_V2_15_0(credencial, codigoPaciente);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.DownloadBoletim_V2_15_0(credencial, codigoPaciente));
         }
 
         /// <summary>
@@ -328,7 +328,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelTotalAtendimentos_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro)
         {
-            return this.GetTransactionService_V2_15_0().RelTotalAtendimentos_V2_15_0(credencial, escopo, filtro);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.RelTotalAtendimentos_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -336,7 +336,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelDecisoes_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro)
         {
-            return this.GetTransactionService_V2_15_0().RelDecisoes_V2_15_0(credencial, escopo, filtro);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.RelDecisoes_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -344,7 +344,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorTipoEquipe_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro)
         {
-            return this.GetTransactionService_V2_15_0().RelMissoesPorTipoEquipe_V2_15_0(credencial, escopo, filtro);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.RelMissoesPorTipoEquipe_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -352,7 +352,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorEquipe_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro)
         {
-            return this.GetTransactionService_V2_15_0().RelMissoesPorEquipe_V2_15_0(credencial, escopo, filtro);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.RelMissoesPorEquipe_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -360,7 +360,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorMotivo_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro)
         {
-            return this.GetTransactionService_V2_15_0().RelMissoesPorMotivo_V2_15_0(credencial, escopo, filtro);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.RelMissoesPorMotivo_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -368,7 +368,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorTipoSocorro_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro)
         {
-            return this.GetTransactionService_V2_15_0().RelMissoesPorTipoSocorro_V2_15_0(credencial, escopo, filtro);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.RelMissoesPorTipoSocorro_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -376,7 +376,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorSexo_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro)
         {
-            return this.GetTransactionService_V2_15_0().RelMissoesPorSexo_V2_15_0(credencial, escopo, filtro);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.RelMissoesPorSexo_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -384,7 +384,7 @@ namespace SAPHGestaoInterfaceService
         /// </summary>
         public V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorGravidade_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro)
         {
-            return this.GetTransactionService_V2_15_0().RelMissoesPorGravidade_V2_15_0(credencial, escopo, filtro);
+            return ConexaoWCF.ExecutaEFecha(this.GetTransactionService_V2_15_0(), ws => ws.RelMissoesPorGravidade_V2_15_0(credencial, escopo, filtro));
         }
     }
 }

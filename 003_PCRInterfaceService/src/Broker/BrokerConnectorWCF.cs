@@ -38,7 +38,7 @@ namespace PCRInterfaceService.Broker
         public IBroker GetClient()
         {
             ChannelFactory<IBroker> factory = new ChannelFactory<IBroker>(this.GetBinding(), this.GetEndpoint());
-            return factory.CreateChannel();
+            return ConexaoWCF.CriaCanal(factory, this.serviceURI, this.userName, this.password);
         }
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace PCRInterfaceService.Broker
         {
             var ws = this.GetTransactionService();
 
-            return ws.ConsultaServidor(dominio);
+            return ConexaoWCF.ExecutaEFecha(ws, w => w.ConsultaServidor(dominio));
         }
     }
 }

@@ -32,7 +32,7 @@ namespace SAPHGestaoInterfaceService.Broker
         #region "Métodos"
         public IBroker GetClient()
         {
-            return new ChannelFactory<IBroker>(GetBinding(), GetEndpoint()).CreateChannel();
+            return ConexaoWCF.CriaCanal(new ChannelFactory<IBroker>(GetBinding(), GetEndpoint()), serviceURI, userName, password);
         }
 
         IBroker GetTransactionService()
@@ -85,7 +85,7 @@ namespace SAPHGestaoInterfaceService.Broker
 
         public DCServidor ConsultaServidor(string dominio)
         {
-                return GetTransactionService().ConsultaServidor(dominio);
+                return ConexaoWCF.ExecutaEFecha(GetTransactionService(), ws => ws.ConsultaServidor(dominio));
         }
 
         #endregion
