@@ -46,9 +46,7 @@ namespace PCRCore.Servicos
 		}
 		public static List<ServidorEFCM> RecuperaListaServidorSalvo()
 		{
-			var lServidores = new List<ServidorEFCM>();
-			lServidores = FacadeStorageProvider.Recuperar<List<ServidorEFCM>>(Constantes.KEYLISTABROKER);
-			return lServidores;
+			return FacadeStorageProvider.Recuperar<List<ServidorEFCM>>(Constantes.KEYLISTABROKER);
 		}
 		/// <summary>
 		/// Matches the cached list by exact, case-sensitive equality, while the broker call
@@ -68,8 +66,7 @@ namespace PCRCore.Servicos
 				}
 				var retorno = new ServidorDTO();
 				var listaServidores = FacadeStorageProvider.Recuperar<List<ServidorEFCM>>(Constantes.KEYLISTABROKER);
-				var servidor = new ServidorEFCM();
-				servidor = listaServidores?.Where(p => p.Dominio == dominio)?.FirstOrDefault();
+				var servidor = listaServidores?.Where(p => p.Dominio == dominio)?.FirstOrDefault();
 				if (servidor == null)
 				{
 					retorno = AtualizaServidorViaBroker(true, dominio);
@@ -136,8 +133,7 @@ namespace PCRCore.Servicos
 		{
 			if (servidor?.Dominio != null)
 			{
-				List<ServidorEFCM> lServidores = null;
-				lServidores = FacadeStorageProvider.Recuperar<List<ServidorEFCM>>(Constantes.KEYLISTABROKER);
+				var lServidores = FacadeStorageProvider.Recuperar<List<ServidorEFCM>>(Constantes.KEYLISTABROKER);
                 ServidorEFCM servidorEFCM = new ServidorEFCM(servidor.Dominio, servidor.UserName, servidor.Password, servidor.Uri, servidor.Validade, FCMTopic);
 				
 				if (lServidores != null)
@@ -175,12 +171,7 @@ namespace PCRCore.Servicos
 					{
 						throw new ServidorException(Constantes.SERVIDOR_EXCEPTION);
 					}
-					var Dominio = cServidor.Dominio;
-					var Usuario = cServidor.Usuario;
-					var Senha = cServidor.Senha;
-					var Uri = cServidor.Uri;
-					var Validade = DateTime.Now;
-					return new ServidorDTO(Dominio, Usuario, Senha, Uri, Validade.AddMinutes(Constantes.BROKER_PRAZO_EM_MINUTOS));
+					return new ServidorDTO(cServidor.Dominio, cServidor.Usuario, cServidor.Senha, cServidor.Uri, DateTime.Now.AddMinutes(Constantes.BROKER_PRAZO_EM_MINUTOS));
 
 				}
 				else
@@ -213,12 +204,9 @@ namespace PCRCore.Servicos
 				throw new ValidationException("Dados de servidor inválidos para o domínio: " + servidor?.Dominio);
 			}
 
-            servidor.Dominio = servidor.Dominio;
-            servidor.UserName = servidor.UserName;
             // The stored password is decrypted with the user name as key before the server is
             // returned.
             servidor.Password = Util.Cryptography.DecryptString(servidor.Password, servidor.UserName);
-            servidor.Uri = servidor.Uri;
 
             return servidor;
 		}
@@ -230,7 +218,7 @@ namespace PCRCore.Servicos
 		{
 			#region ao atualizar lista pelo broker fica na classe
 
-			ServidorDTO servidor = new ServidorDTO();
+			ServidorDTO servidor;
 			try
 			{
 				servidor = PCRCore.Servicos.Broker.ConsultarServidor(dominio);
