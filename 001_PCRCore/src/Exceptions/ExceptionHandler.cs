@@ -6,6 +6,8 @@
  * ErroException or PcrException.
  */
 using System;
+using PCRCore.Util;
+using PCRInterfaceService.Enumeradores;
 using PCRInterfaceService.V2_16_0.DataContracts;
 
 namespace PCRCore.Exceptions
@@ -23,7 +25,7 @@ namespace PCRCore.Exceptions
             if (ex is System.TimeoutException || ex is System.Net.WebException || ex.InnerException is System.Net.WebException || ex.InnerException is TimeoutException)
             {
                 Servicos.Broker.AtualizaServidorViaBroker(false, "");
-                throw new ServidorException("Ocorreu um erro.Tente novamente mais tarde.");
+                throw new ServidorException(Constantes.SERVIDOR_EXCEPTION_ERRO);
             }
         }
 
@@ -36,7 +38,7 @@ namespace PCRCore.Exceptions
             // Same test as LancarExcecoesConexao but without the broker call.
             if (ex is System.TimeoutException || ex is System.Net.WebException || ex.InnerException is System.Net.WebException || ex.InnerException is TimeoutException)
             {
-                throw new ServidorException("Ocorreu um erro.Tente novamente mais tarde.");
+                throw new ServidorException(Constantes.SERVIDOR_EXCEPTION_ERRO);
             }
         }
 
@@ -47,19 +49,19 @@ namespace PCRCore.Exceptions
         {
             // Codes not listed here fall through and the method returns without throwing, so the
             // caller carries on as if there were no error. Code 200 is one example.
-            if (erro.Codigo == 100)
+            if (erro.Codigo == (int)eCodigoMensagem.ChaveInexistente)
             {
                 throw new ValidationException(erro.Mensagem);
             }
-            else if (erro.Codigo == 101)
+            else if (erro.Codigo == (int)eCodigoMensagem.DispositivoNaoRegistrado)
             {
                 throw new CredencialException(erro.Mensagem);
             }
-            else if (erro.Codigo == 300 || erro.Codigo == 0)
+            else if (erro.Codigo == (int)eCodigoMensagem.Erro || erro.Codigo == (int)eCodigoMensagem.Indefinido)
             {
                 throw new ErroException(erro.Mensagem);
             }
-            else if (erro.Codigo == 102 || erro.Codigo == 103)
+            else if (erro.Codigo == (int)eCodigoMensagem.PCRInexistenteOuEncerrada || erro.Codigo == (int)eCodigoMensagem.PCRErroDeFluxo)
             {
                 throw new PcrException(erro.Mensagem);
             }

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Linq;
 using PCRCore.BLL;
 using PCRCore.DTO;
+using PCRCore.Enumeradores;
 using PCRCore.Interfaces;
 using PCRCore.Repository;
 using PCRCore.Servicos;
@@ -56,7 +57,7 @@ namespace PCRCore.Facades
 
 		public static void SetDadosNotificacaoIOS()
 		{
-			DadosNotificacao = FacadeStorageProvider.Recuperar<NotificacaoDTO>("push_recebida_nao_lida_dado");
+			DadosNotificacao = FacadeStorageProvider.Recuperar<NotificacaoDTO>(Constantes.KEY_PUSH_RECEBIDA_NAO_LIDA_DADO);
 		}
 
 		public static string ServicoDisponivel(object activity = null)
@@ -81,7 +82,7 @@ namespace PCRCore.Facades
 		/// </summary>
 		public static void DesRegistraRegiaoTopicFCM(NotificacaoDTO notif)
 		{
-			var listaDispositivo = FacadeStorageProvider.Recuperar<List<DispositivoDTO>>("listadedispositivo");
+			var listaDispositivo = FacadeStorageProvider.Recuperar<List<DispositivoDTO>>(Constantes.KEYLISTADISPOSITIVO);
 
 			if (listaDispositivo?.Count() > 0)
 			{
@@ -89,11 +90,11 @@ namespace PCRCore.Facades
 
 				if (listaDispositivo != null && listaDispositivo.Count() > 0)
 				{
-					FacadeStorageProvider.Salvar(listaDispositivo, "listadedispositivo");
+					FacadeStorageProvider.Salvar(listaDispositivo, Constantes.KEYLISTADISPOSITIVO);
 				}
 				else
 				{
-					FacadeStorageProvider.Remover<List<DispositivoDTO>>("listadedispositivo");
+					FacadeStorageProvider.Remover<List<DispositivoDTO>>(Constantes.KEYLISTADISPOSITIVO);
 				}
 			}
 
@@ -116,7 +117,7 @@ namespace PCRCore.Facades
 		{
 			try
 			{
-				var uid = FacadeStorageProvider.Recuperar<string>("uidequipamento");
+				var uid = FacadeStorageProvider.Recuperar<string>(Constantes.KEYUIDEQUIPAMENTO);
 				var fcmData = new FCMDataDTO(FacadeUtilidades.RecuperaInstanceID(), Token());
 
 				var lista = Broker.RecuperaListaServidorSalvo();
@@ -161,7 +162,7 @@ namespace PCRCore.Facades
 			switch (notificacao.Tipo)
 			{
 				// PCR
-				case 1:
+				case (int)EnumTipoNotificacao.AlertaPcr:
 					if (!sOperacionalIOS)
 					{
 						AlertaPCRDroid(notificacao, args);
@@ -172,7 +173,7 @@ namespace PCRCore.Facades
 					}
 					break;
 				// Remover
-				case 2:
+				case (int)EnumTipoNotificacao.RetiraTopicRegiao:
 					// Both branches first prune the list through the overload above, then pass the
 					// notice to the platform service. Only Android also keeps it in
 					// DadosNotificacaoDesativa.
@@ -191,7 +192,7 @@ namespace PCRCore.Facades
                         ChegouNotificacaoDesregistro?.Invoke(typeof(FacadePushNotifications), EventArgs.Empty);
                     }
 					break;
-				case 0:
+				case (int)EnumTipoNotificacao.Geral:
 					break;
 			}
 		}
@@ -202,7 +203,7 @@ namespace PCRCore.Facades
 			{
 				// When GPS or alerts are off, the alert is dropped silently. The alerts flag is
 				// set to true by PresenterRegistrar on a successful registration.
-				if (!FacadeGPS.GPSEstaAtivo() || !FacadeStorageProvider.Recuperar<bool>("notificacaoativa"))
+				if (!FacadeGPS.GPSEstaAtivo() || !FacadeStorageProvider.Recuperar<bool>(Constantes.KEYNOTIFICACAOATIVA))
 				{
 					NovaPushTipoPCR = false;
 					return;
@@ -216,7 +217,6 @@ namespace PCRCore.Facades
 				}
 
 
-				var coordenada = new CoordenadaDTO(notificacao.Latitude, notificacao.Longitude);
 				// The age of the alert in seconds. For example, one sent 90 s ago with
 				// TempoExpiraPCR 120 passes, and one sent 130 s ago fails.
 				TimeSpan ts = DateTime.Now - notificacao.DataEnvio;
@@ -256,7 +256,7 @@ namespace PCRCore.Facades
 		{
 			try
 			{
-				if (!FacadeGPS.GPSEstaAtivo() || !FacadeStorageProvider.Recuperar<bool>("notificacaoativa"))
+				if (!FacadeGPS.GPSEstaAtivo() || !FacadeStorageProvider.Recuperar<bool>(Constantes.KEYNOTIFICACAOATIVA))
 				{
 					NovaPushTipoPCR = false;
 					pushNotification.DisparaAlarme(false, true, false, notificacao);
@@ -269,7 +269,6 @@ namespace PCRCore.Facades
 					}
 					else
 					{
-						var coordenada = new CoordenadaDTO(notificacao.Latitude, notificacao.Longitude);
 						TimeSpan ts = DateTime.Now - notificacao.DataEnvio;
 						if (ts.TotalSeconds <= notificacao.TempoExpiraPCR && FacadeGPS.StatusGPS())
 						{
@@ -284,8 +283,8 @@ namespace PCRCore.Facades
 
 								// The accepted alert is saved so SetDadosNotificacaoIOS can
 								// restore it into DadosNotificacao later.
-								FacadeStorageProvider.Salvar(true, "push_recebida_nao_lida");
-								FacadeStorageProvider.Salvar(notificacao, "push_recebida_nao_lida_dado");
+								FacadeStorageProvider.Salvar(true, Constantes.KEY_PUSH_RECEBIDA_NAO_LIDA);
+								FacadeStorageProvider.Salvar(notificacao, Constantes.KEY_PUSH_RECEBIDA_NAO_LIDA_DADO);
 
                                 ChegouNotificacaoPCR?.Invoke(typeof(FacadePushNotifications), EventArgs.Empty);
 
@@ -331,11 +330,11 @@ namespace PCRCore.Facades
 			pendentes.Add(notificacao.Tipo);
 		}
 
-		public static void RemoveNotificacaoPendente(int modo)
+		public static void RemoveNotificacaoPendente(int tipo)
 		{
-			if (pendentes.Contains(modo))
+			if (pendentes.Contains(tipo))
 			{
-				pendentes.Remove(modo);
+				pendentes.Remove(tipo);
 			}
 		}
 
@@ -377,7 +376,7 @@ namespace PCRCore.Facades
 		/// </summary>
 		public static void AddPacienteLista(int codPaciente)
 		{
-			var lista = FacadeStorageProvider.Recuperar<List<int>>("lista_cod_paciente");
+			var lista = FacadeStorageProvider.Recuperar<List<int>>(Constantes.KEY_LISTA_COD_PACIENTE);
 			if (lista != null)
 			{
 				lista.Add(codPaciente);
@@ -387,23 +386,23 @@ namespace PCRCore.Facades
 				lista = new List<int> { codPaciente };
 			}
 
-			FacadeStorageProvider.Salvar(lista, "lista_cod_paciente");
+			FacadeStorageProvider.Salvar(lista, Constantes.KEY_LISTA_COD_PACIENTE);
 			TamanhoPacienteLista();
 		}
 
 		static void TamanhoPacienteLista()
 		{
-			var lista = FacadeStorageProvider.Recuperar<List<int>>("lista_cod_paciente");
-			if (lista?.Count() >= 4)
+			var lista = FacadeStorageProvider.Recuperar<List<int>>(Constantes.KEY_LISTA_COD_PACIENTE);
+			if (lista?.Count() >= Constantes.TAMANHO_LISTA_CODIGO_PACIENTE)
 			{
 				lista.RemoveAt(0);
-				FacadeStorageProvider.Salvar(lista, "lista_cod_paciente");
+				FacadeStorageProvider.Salvar(lista, Constantes.KEY_LISTA_COD_PACIENTE);
 			}
 		}
 
 		public static bool ExisteCodigoPaciente(int codPaciente)
 		{
-			var lista = FacadeStorageProvider.Recuperar<List<int>>("lista_cod_paciente");
+			var lista = FacadeStorageProvider.Recuperar<List<int>>(Constantes.KEY_LISTA_COD_PACIENTE);
 			// A missing list counts as no patient seen.
 			return !(lista == null || lista.Count() < 0) && lista.Exists(p => p == codPaciente);
 		}

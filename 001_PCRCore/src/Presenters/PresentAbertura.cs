@@ -1,5 +1,6 @@
 using PCRCore.Facades;
 using PCRCore.Interfaces;
+using PCRCore.Util;
 using PCRCore.Views;
 using static PCRCore.Views.IContractAbertura;
 
@@ -19,7 +20,7 @@ namespace PCRCore.Presenters
 
         public void VerificaMostrouWalktrue()
         {
-            var mostrouwalktrue = FacadeStorageProvider.Recuperar<bool>("mostrou_walktrue");
+            var mostrouwalktrue = FacadeStorageProvider.Recuperar<bool>(Constantes.KEY_MOSTROU_WALKTRUE);
             viewAbertura.ControlaBarraNavegacao(!mostrouwalktrue);
         }
     }

@@ -1,6 +1,7 @@
 using PCRCore.Facades;
 using PCRCore.Interfaces;
 using PCRCore.Servicos;
+using PCRCore.Util;
 using PCRCore.Views;
 using System.Linq;
 using static PCRCore.Views.IContractAbertura2;
@@ -22,8 +23,8 @@ namespace PCRCore.Presenters
         public void ClickBotaoOk()
         {
             FacadeStorageProvider.Carrega(storageProvider);
-            FacadeStorageProvider.Salvar(true, "mostrou_walktrue");
-            FacadeStorageProvider.Salvar(true, "notificacaoativa");
+            FacadeStorageProvider.Salvar(true, Constantes.KEY_MOSTROU_WALKTRUE);
+            FacadeStorageProvider.Salvar(true, Constantes.KEYNOTIFICACAOATIVA);
 
             var servidores = Broker.RecuperaListaServidorSalvo();
             if (servidores != null && servidores.Any())

@@ -49,7 +49,7 @@ namespace PCRCore.Presenters
 
                 this.atendimentoView.OnLoadMapEvent += AtendimentoView_OnLoadMapEvent;
 
-                timerVerificarExistePCR = new Timer(VerificarPCRCallback, null, 15000, Timeout.Infinite);
+                timerVerificarExistePCR = new Timer(VerificarPCRCallback, null, Constantes.DELAY_VERIFICAR_PCR, Timeout.Infinite);
 
                 return;
             }
@@ -66,7 +66,7 @@ namespace PCRCore.Presenters
             }
             try
             {
-                timerVerificarExistePCR.Change(15000, Timeout.Infinite);
+                timerVerificarExistePCR.Change(Constantes.DELAY_VERIFICAR_PCR, Timeout.Infinite);
             }
             catch (ObjectDisposedException)
             {
@@ -218,7 +218,7 @@ namespace PCRCore.Presenters
 
         public bool VoluntarioCadastradoEmOutroDominio()
         {
-            var listaDispositivo = Recuperar<List<DispositivoDTO>>("listadedispositivo");
+            var listaDispositivo = Recuperar<List<DispositivoDTO>>(Constantes.KEYLISTADISPOSITIVO);
             if (listaDispositivo == null)
             {
                 return false;
@@ -238,11 +238,11 @@ namespace PCRCore.Presenters
             runUiThread.ExecuteOnUiThread(() => atendimentoView.OnServidorException(msg));
         }
 
-        private void OnCredencialException(string arg1, string arg2)
+        private void OnCredencialException(string mensagem, string dominio)
         {
             RemoverPCREmAtendimento();
 
-            runUiThread.ExecuteOnUiThread(() => atendimentoView.OnCredencialException(arg1));
+            runUiThread.ExecuteOnUiThread(() => atendimentoView.OnCredencialException(mensagem));
         }
 
         private void OnPCrException(string mensagem)

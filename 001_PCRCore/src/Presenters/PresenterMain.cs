@@ -40,7 +40,7 @@ namespace PCRCore.Presenters
             this.repositoryDispositivo = new RepositoryDispositivo();
             this.equipamentoId = equipamentoId;
             FacadeStorageProvider.Carrega(storage);
-            FacadeStorageProvider.Salvar(equipamentoId.GetIdentificadorEquipamento(), "uidequipamento");
+            FacadeStorageProvider.Salvar(equipamentoId.GetIdentificadorEquipamento(), Constantes.KEYUIDEQUIPAMENTO);
             this.dadosDispositivo = new DispositivoDTO(new VoluntarioDTO(), String.Empty);
             this.lDadosDispositivo = new List<DispositivoDTO>();
             this.lDominiosDelete = new List<string>();
@@ -53,7 +53,7 @@ namespace PCRCore.Presenters
         }
 
         public bool VerificarMostrouWalktrue()
-            => FacadeStorageProvider.Recuperar<bool>("mostrou_walktrue");
+            => FacadeStorageProvider.Recuperar<bool>(Constantes.KEY_MOSTROU_WALKTRUE);
 
         private async void FacadePushNotifications_ChegouNotificacaoPCR(object sender, EventArgs e)
             => await VerificaPCRVindoNotificaoAsync();
@@ -129,7 +129,7 @@ namespace PCRCore.Presenters
                 if (notificacaoDTO != null)
                 {
                     var pcrAceito = default(AceitaPCRDTO);
-                    var repositoryPCR = new RepositoryPCR(("pcr" + notificacaoDTO.TagBroker).ToLower(), equipamentoId.GetIdentificadorEquipamento(), notificacaoDTO.CodPaciente);
+                    var repositoryPCR = new RepositoryPCR((Constantes.PREDOMINIO + notificacaoDTO.TagBroker).ToLower(), equipamentoId.GetIdentificadorEquipamento(), notificacaoDTO.CodPaciente);
                     new BackGroundTask(
                         () => { },
                         ct =>
@@ -140,7 +140,7 @@ namespace PCRCore.Presenters
                         {
                             if (pcrAceito != null)
                             {
-                                var salvou = FacadeStorageProvider.Salvar(new PCREmAtendimento(("pcr" + notificacaoDTO.TagBroker).ToLower(), notificacaoDTO.CodPaciente, pcrAceito.InformacoesPCR, notificacaoDTO.DataEnvio, false, false));
+                                var salvou = FacadeStorageProvider.Salvar(new PCREmAtendimento((Constantes.PREDOMINIO + notificacaoDTO.TagBroker).ToLower(), notificacaoDTO.CodPaciente, pcrAceito.InformacoesPCR, notificacaoDTO.DataEnvio, false, false));
                                 if (salvou)
                                 {
                                     FacadePushNotifications.LimparDadosNotificacao();
@@ -179,9 +179,9 @@ namespace PCRCore.Presenters
 
         public bool ExistePCRNaoLida()
         {
-            var pcrChegouCasoApp = FacadeStorageProvider.Recuperar<bool>("push_recebida_nao_lida");
+            var pcrChegouCasoApp = FacadeStorageProvider.Recuperar<bool>(Constantes.KEY_PUSH_RECEBIDA_NAO_LIDA);
 
-            FacadeStorageProvider.Salvar(false, "push_recebida_nao_lida");
+            FacadeStorageProvider.Salvar(false, Constantes.KEY_PUSH_RECEBIDA_NAO_LIDA);
             if (pcrChegouCasoApp)
             {
                 FacadePushNotifications.SetDadosNotificacaoIOS();
@@ -198,7 +198,7 @@ namespace PCRCore.Presenters
 
         public bool ConsultaStatusStorageDispositivo()
         {
-            var lDispositivos = FacadeStorageProvider.Recuperar<List<DispositivoDTO>>("listadedispositivo");
+            var lDispositivos = FacadeStorageProvider.Recuperar<List<DispositivoDTO>>(Constantes.KEYLISTADISPOSITIVO);
             if (lDispositivos != null && lDispositivos.Count() > 0)
             {
                 return true;
@@ -217,7 +217,7 @@ namespace PCRCore.Presenters
                 lDadosDispositivo?.Clear();
 
                 if (listaServidores == null || listaServidores.Count == 0)
-                    throw new CredencialException("Seu registro expirou. Contate a central");
+                    throw new CredencialException(Constantes.CREDENCIALEXCEPTION);
 
                 List<Task> lTask = new List<Task>();
                 List<CancellationTokenSource> lCancellationTokens = new List<CancellationTokenSource>();
@@ -226,7 +226,7 @@ namespace PCRCore.Presenters
                 {
                     try
                     {
-                        string servidor = listaServidores.ElementAt(i).Dominio;
+                        string dominioServidor = listaServidores.ElementAt(i).Dominio;
 
                         bt = new BackGroundTask(
                             () => PreExecute(),
@@ -236,14 +236,14 @@ namespace PCRCore.Presenters
                             (msg) => Error(msg),
                             (msg) => OnValidationException(msg),
                             onPCRException: (msg) => OnPCRException(msg),
-                            onCredencialException: (msg, msg2) => OnCredencialExcepetion(msg, msg2),
+                            onCredencialException: (msg, dominio) => OnCredencialExcepetion(msg, dominio),
                             onServidorException: (msg) => OnServidorException(msg),
                             onPermissaoException: (msg) => OnPermissaoException(msg),
                             20000, "");
 
                         var cancellationToken = new CancellationTokenSource();
                         lCancellationTokens.Add(cancellationToken);
-                        lTask.Add(Task.Run(() => bt.ExecuteMulti(cancellationToken.Token, servidor)));
+                        lTask.Add(Task.Run(() => bt.ExecuteMulti(cancellationToken.Token, dominioServidor)));
                         cancellationToken.CancelAfter(bt.CancelAfterMiliseconds);
                     }
                     catch (Exception ex)
@@ -269,9 +269,9 @@ namespace PCRCore.Presenters
             }
         }
 
-        private void PCROnError(string obj)
+        private void PCROnError(string mensagem)
         {
-            runUiThread.ExecuteOnUiThread(() => mainView.OnError(obj));
+            runUiThread.ExecuteOnUiThread(() => mainView.OnError(mensagem));
         }
 
         private void PCROnCredencialException(string mensagem)
@@ -289,7 +289,7 @@ namespace PCRCore.Presenters
         {
             try
             {
-                var lDispositivos = FacadeStorageProvider.Recuperar<List<DispositivoDTO>>("listadedispositivo");
+                var lDispositivos = FacadeStorageProvider.Recuperar<List<DispositivoDTO>>(Constantes.KEYLISTADISPOSITIVO);
 
                 if (lDominiosDelete?.Count > 0)
                 {
@@ -315,22 +315,22 @@ namespace PCRCore.Presenters
 
                     if (listaServidoresTemp.Count == 0)
                     {
-                        FacadeStorageProvider.Remover<List<DispositivoDTO>>("listadedispositivo");
+                        FacadeStorageProvider.Remover<List<DispositivoDTO>>(Constantes.KEYLISTADISPOSITIVO);
 
                         FacadePushNotifications.SetNovaPushTipoDesativa();
 
-                        throw new CredencialException("Seu registro expirou. Contate a central");
+                        throw new CredencialException(Constantes.CREDENCIALEXCEPTION);
                     }
                     else
                     {
-                        FacadeStorageProvider.Salvar(lDispositivos, "listadedispositivo");
+                        FacadeStorageProvider.Salvar(lDispositivos, Constantes.KEYLISTADISPOSITIVO);
                         Broker.SalvaTodaListaServidor(listaServidoresTemp);
                     }
                 }
 
                 if (lDadosDispositivo?.Count > 0)
                 {
-                    FacadeStorageProvider.Salvar(lDadosDispositivo, "listadedispositivo");
+                    FacadeStorageProvider.Salvar(lDadosDispositivo, Constantes.KEYLISTADISPOSITIVO);
                 }
             }
             catch (CredencialException ex)
@@ -348,7 +348,7 @@ namespace PCRCore.Presenters
 
         }
 
-        private void RunInBackGrounds(CancellationToken obj, string dominio)
+        private void RunInBackGrounds(CancellationToken ct, string dominio)
         {
             dados.Value = repositoryDispositivo.ConsultaDispositivo(equipamentoId.GetIdentificadorEquipamento(), dominio);
         }
@@ -403,18 +403,18 @@ namespace PCRCore.Presenters
 
         public void DispositivoCadastrado(string tagBroker, object message, bool sOperacionalIOS, object args)
         {
-            IRepositoryDispositivo repositoryPCR = new RepositoryDispositivo();
+            IRepositoryDispositivo repositorioDispositivo = new RepositoryDispositivo();
             DispositivoDTO dispositivo = null;
             new BackGroundTask(
                 () => { },
-                ct => { dispositivo = repositoryPCR.ConsultaDispositivo(equipamentoId.GetIdentificadorEquipamento(), ("pcr" + tagBroker).ToLower()); },
+                ct => { dispositivo = repositorioDispositivo.ConsultaDispositivo(equipamentoId.GetIdentificadorEquipamento(), (Constantes.PREDOMINIO + tagBroker).ToLower()); },
                 () => { },
                 () => Cancel(),
                 onError: PCROnError,
                 onPCRException: OnPCRException,
-                onCredencialException: (msg, msg2) =>
+                onCredencialException: (msg, dominio) =>
                 {
-                    runUiThread.ExecuteOnUiThread(() => mainView.OnValidationException("Seu registro expirou. Contate a central"));
+                    runUiThread.ExecuteOnUiThread(() => mainView.OnValidationException(Constantes.CREDENCIALEXCEPTION));
                     FacadePushNotifications.ReceberMensagem(message, true, args);
                 },
                 onServidorException: OnServidorException

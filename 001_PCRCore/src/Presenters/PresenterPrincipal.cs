@@ -17,25 +17,25 @@ namespace PCRCore.Presenters
     public class PresenterPrincipal : IUserActionsListener
     {
         private readonly IView view;
-        private readonly IEquipamentoId instalacao;
+        private readonly IEquipamentoId equipamentoId;
         private readonly IRunUiThread runUiThread;
         private readonly IRepositoryDispositivo repositoryDispositivo;
 
-        public PresenterPrincipal(IView view, IEquipamentoId instalacao, IStorageProvider storageProvider, IRunUiThread runUiThread)
+        public PresenterPrincipal(IView view, IEquipamentoId equipamentoId, IStorageProvider storageProvider, IRunUiThread runUiThread)
         {
             repositoryDispositivo = new RepositoryDispositivo();
             this.view = view;
-            this.instalacao = instalacao;
+            this.equipamentoId = equipamentoId;
             this.runUiThread = runUiThread;
             FacadeStorageProvider.Carrega(storageProvider);
-            FacadeStorageProvider.Salvar(instalacao.GetIdentificadorEquipamento(), "uidequipamento");
+            FacadeStorageProvider.Salvar(equipamentoId.GetIdentificadorEquipamento(), Constantes.KEYUIDEQUIPAMENTO);
 
             CarregarDadosVoluntario();
         }
 
         public void CarregarDadosVoluntario()
         {
-            var lDispositivos = FacadeStorageProvider.Recuperar<List<DispositivoDTO>>("listadedispositivo");
+            var lDispositivos = FacadeStorageProvider.Recuperar<List<DispositivoDTO>>(Constantes.KEYLISTADISPOSITIVO);
 
             if (lDispositivos != null && lDispositivos.Any())
             {
@@ -45,7 +45,7 @@ namespace PCRCore.Presenters
 
         public void StatusAtivarNotificacao()
         {
-            if (FacadeStorageProvider.Recuperar<bool>("notificacaoativa"))
+            if (FacadeStorageProvider.Recuperar<bool>(Constantes.KEYNOTIFICACAOATIVA))
             {
                 view.SetNotificacaoAtiva(true);
             }
@@ -73,7 +73,7 @@ namespace PCRCore.Presenters
                 if (notificacaoDTO != null)
                 {
                     var pcrAceito = default(AceitaPCRDTO);
-                    var repositoryPCR = new RepositoryPCR(("pcr" + notificacaoDTO.TagBroker).ToLower(), instalacao.GetIdentificadorEquipamento(), notificacaoDTO.CodPaciente);
+                    var repositoryPCR = new RepositoryPCR((Constantes.PREDOMINIO + notificacaoDTO.TagBroker).ToLower(), equipamentoId.GetIdentificadorEquipamento(), notificacaoDTO.CodPaciente);
                     new BackGroundTask(
                          () => { },
                         ct =>
@@ -84,7 +84,7 @@ namespace PCRCore.Presenters
                         {
                             if (pcrAceito != null)
                             {
-                                var salvou = FacadeStorageProvider.Salvar(new PCREmAtendimento(("pcr" + notificacaoDTO.TagBroker).ToLower(), notificacaoDTO.CodPaciente, pcrAceito.InformacoesPCR, DateTime.Now, false, false));
+                                var salvou = FacadeStorageProvider.Salvar(new PCREmAtendimento((Constantes.PREDOMINIO + notificacaoDTO.TagBroker).ToLower(), notificacaoDTO.CodPaciente, pcrAceito.InformacoesPCR, DateTime.Now, false, false));
 
                                 if (salvou)
                                 {
@@ -118,9 +118,9 @@ namespace PCRCore.Presenters
             view.OnValidationException(msg);
         }
 
-        private void PCROnError(string obj)
+        private void PCROnError(string mensagem)
         {
-            runUiThread.ExecuteOnUiThread(() => view.OnError(obj));
+            runUiThread.ExecuteOnUiThread(() => view.OnError(mensagem));
         }
 
         private void Cancel()
@@ -139,11 +139,11 @@ namespace PCRCore.Presenters
 
         public async Task AtivaDesativaNotificacao()
         {
-            if (FacadeStorageProvider.Recuperar<bool>("notificacaoativa"))
+            if (FacadeStorageProvider.Recuperar<bool>(Constantes.KEYNOTIFICACAOATIVA))
             {
                 if (await view.PerguntarDesejaDesabilitarNotificacoes())
                 {
-                    FacadeStorageProvider.Salvar(false, "notificacaoativa");
+                    FacadeStorageProvider.Salvar(false, Constantes.KEYNOTIFICACAOATIVA);
                     view.SetNotificacaoAtiva(false);
                 }
                 else
@@ -153,7 +153,7 @@ namespace PCRCore.Presenters
             }
             else
             {
-                FacadeStorageProvider.Salvar(true, "notificacaoativa");
+                FacadeStorageProvider.Salvar(true, Constantes.KEYNOTIFICACAOATIVA);
 
                 view.SetNotificacaoAtiva(true);
             }
@@ -161,9 +161,9 @@ namespace PCRCore.Presenters
 
         public bool GetAtivaDesativaNotificacao()
         {
-            var teste = FacadeStorageProvider.Recuperar<bool>("notificacaoativa");
+            var teste = FacadeStorageProvider.Recuperar<bool>(Constantes.KEYNOTIFICACAOATIVA);
 
-            if (FacadeStorageProvider.Recuperar<bool>("notificacaoativa"))
+            if (FacadeStorageProvider.Recuperar<bool>(Constantes.KEYNOTIFICACAOATIVA))
             {
 
                 return true;
@@ -176,7 +176,7 @@ namespace PCRCore.Presenters
 
         public bool ConsultaStatusStorageDispositivo()
         {
-            var lDispositivos = FacadeStorageProvider.Recuperar<List<DispositivoDTO>>("listadedispositivo");
+            var lDispositivos = FacadeStorageProvider.Recuperar<List<DispositivoDTO>>(Constantes.KEYLISTADISPOSITIVO);
             if (lDispositivos != null && lDispositivos.Count() > 0)
             {
                 return true;
@@ -187,7 +187,7 @@ namespace PCRCore.Presenters
 
         public bool ConsultaTeveRegistroCentral()
         {
-            if (FacadeStorageProvider.Recuperar<bool>("teve_registro_com_central"))
+            if (FacadeStorageProvider.Recuperar<bool>(Constantes.KEY_TEVE_REGISTRO_COM_CENTRAL))
             {
                 return true;
             }
@@ -196,7 +196,7 @@ namespace PCRCore.Presenters
         }
 
         public bool VerificarMostrouWalktrue()
-            => FacadeStorageProvider.Recuperar<bool>("mostrou_walktrue");
+            => FacadeStorageProvider.Recuperar<bool>(Constantes.KEY_MOSTROU_WALKTRUE);
 
         public bool ExistePCREmAtendimento()
         {

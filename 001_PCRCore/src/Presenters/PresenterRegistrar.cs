@@ -73,7 +73,7 @@ namespace PCRCore.Presenters
 				OnServidorException,
 				OnPermissaoException
 			);
-			t.ExecuteDominio("pcr" + subDominio);
+			t.ExecuteDominio(Constantes.PREDOMINIO + subDominio);
 		}
 
 		private void PreExecute()
@@ -84,7 +84,7 @@ namespace PCRCore.Presenters
 		/// Runs off the UI thread, so it only fills the field and leaves all view work to
 		/// PosExecute.
 		/// </summary>
-		private void RunInBackGrounds(CancellationToken obj, string dominio)
+		private void RunInBackGrounds(CancellationToken ct, string dominio)
 		{
 			// Call the webservice for the applicability of the provided activation passcode and store it
 			dispositivo = repositoryDispositivo.RegistraDispositivo(chave, equipamentoId.GetIdentificadorEquipamento(), dominio);
@@ -110,8 +110,8 @@ namespace PCRCore.Presenters
 					FacadeStorageProvider.Remover<BLL.PCREmAtendimento>();
 					// This is the flag that AlertaPCRDroid and AlertaPCRiOS read before showing
 					// any case, so it turns alerts on for the newly registered centre.
-					FacadeStorageProvider.Salvar(true, "notificacaoativa");
-					FacadeStorageProvider.Salvar(true, "teve_registro_com_central");
+					FacadeStorageProvider.Salvar(true, Constantes.KEYNOTIFICACAOATIVA);
+					FacadeStorageProvider.Salvar(true, Constantes.KEY_TEVE_REGISTRO_COM_CENTRAL);
 
 					//Faz eregistro para receber notificações da nova central
 					FacadePushNotifications.RegistraRegiaoTopicFCM(dispositivo.VoluntarioDTO.FCMTopico);
@@ -130,7 +130,7 @@ namespace PCRCore.Presenters
 		/// </summary>
 		void SalvaDispositivo(DispositivoDTO dispositivo)
 		{
-			var listaDispositivo = FacadeStorageProvider.Recuperar<List<DispositivoDTO>>("listadedispositivo");
+			var listaDispositivo = FacadeStorageProvider.Recuperar<List<DispositivoDTO>>(Constantes.KEYLISTADISPOSITIVO);
 
 			if (listaDispositivo != null)
 			{
@@ -151,21 +151,21 @@ namespace PCRCore.Presenters
 				listaDispositivo.Add(dispositivo);
 			}
 
-			FacadeStorageProvider.Salvar(listaDispositivo, "listadedispositivo");
+			FacadeStorageProvider.Salvar(listaDispositivo, Constantes.KEYLISTADISPOSITIVO);
 		}
 
-		private void OnServidorException(string obj)
+		private void OnServidorException(string mensagem)
 		{
 			// The server-identification failure is shown to the user as an invalid code instead of
 			// the raw text.
-			if ("Falha tentando identificar servidor/domínio!" == obj)
+			if (Constantes.SERVIDOR_EXCEPTION == mensagem)
 			{
-				obj = "Chave invalida";
+				mensagem = "Chave invalida";
 			}
 
 			runUiThread.ExecuteOnUiThread(() =>
 			{
-				registroDispositivoView.OnServidorException(obj);
+				registroDispositivoView.OnServidorException(mensagem);
 				registroDispositivoView.HabilitaRegistra();
 			});
 		}

@@ -71,7 +71,7 @@ namespace PCRCore.Util
         /// RecuperaServidorDominio reads and SalvaListaServidor writes.
         /// </summary>
         public const string KEYLISTABROKER = "listadebroker";
-        public const string KEYLISTADAISPOSITIVO = "listadedispositivo";
+        public const string KEYLISTADISPOSITIVO = "listadedispositivo";
         public const string KEYNOTIFICACAOATIVA = "notificacaoativa";
 
         //WALKTHROUGH
