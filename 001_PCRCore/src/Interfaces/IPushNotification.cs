@@ -8,11 +8,11 @@ namespace PCRCore.Interfaces
 {
     public interface IPushNotification
     {
-        string ServicoDisponivel(object arg1 = null);
+        string ServicoDisponivel(object activity = null);
         void RegistraRegiaoTopicFCM(string topic);
         void DesRegistraRegiaoTopicFCM(string topic);
-        void DesRegistraRegiaoTopicFCM(NotificacaoDTO topic);
-        NotificacaoDTO ReceberMensagem(object msg, object arg1);
+        void DesRegistraRegiaoTopicFCM(NotificacaoDTO notificacao);
+        NotificacaoDTO ReceberMensagem(object msg, object args);
         void DisparaAlarme(bool ehRaio, bool ehGps, bool estouPCR, NotificacaoDTO notificacao);
         void ExecutaNotificacaoBackground(NotificacaoDTO notificacao, object args);
         void ExecutaNotificacaoForeground(NotificacaoDTO notificacao, object args);

@@ -66,9 +66,9 @@ namespace PCRDroid.Implementacoes.Firebase
         {
         }
 
-        public string ServicoDisponivel(object arg1 = null)
+        public string ServicoDisponivel(object activity = null)
         {
-            Activity act = (Activity)arg1;
+            Activity act = (Activity)activity;
             var token = FirebaseInstanceId.Instance.Token;
             int resultCode =GoogleApiAvailability.Instance.IsGooglePlayServicesAvailable(act);
             if (resultCode != ConnectionResult.Success)
@@ -124,15 +124,15 @@ namespace PCRDroid.Implementacoes.Firebase
         /// Recebe as notificações FCM.
         /// </summary>
         /// <param name="msg"></param>
-        /// <param name="arg1"></param>
+        /// <param name="args"></param>
         /// <returns></returns>
-        public NotificacaoDTO ReceberMensagem(object msg, object arg1)
+        public NotificacaoDTO ReceberMensagem(object msg, object args)
         {
             StubUtilidades.SetCultureInfo();
             NotificacaoDTO notificacao;
             try
             {
-                Log.Info("PCR", "rECEBI Notificacao ENTREI TRATAR");
+                Log.Info(PCRDroid.Util.Application.PCR, "rECEBI Notificacao ENTREI TRATAR");
                 RemoteMessage messageRemote = ((RemoteMessage)(msg));
                 notificacao = new NotificacaoDTO
                 {
@@ -189,7 +189,7 @@ namespace PCRDroid.Implementacoes.Firebase
                     }
                 }
                 
-                Log.Info("PCR", "rECEBI Notificacao ENTREI TRATAR Finalizei");
+                Log.Info(PCRDroid.Util.Application.PCR, "rECEBI Notificacao ENTREI TRATAR Finalizei");
             }
             catch (InvalidCastException)
             {
@@ -207,7 +207,7 @@ namespace PCRDroid.Implementacoes.Firebase
             return "DSDSD";
         }
 
-        public void DesRegistraRegiaoTopicFCM(NotificacaoDTO topic)
+        public void DesRegistraRegiaoTopicFCM(NotificacaoDTO notificacao)
         {
 
         }
