@@ -4,7 +4,7 @@ namespace PCRDroid
 {
     public static class ConstantsAndroid
     {
-        public const int DELAY_BETWEEN_LOG_MESSAGES = 5000; // 5000 milis = 5 segundos.
+        public const int DELAY_BETWEEN_PUSH_CHECKS = 5000; // 5000 milis = 5 segundos.
 
         public const int SERVICE_RUNNING_NOTIFICATION_ID = 1111201900;
 

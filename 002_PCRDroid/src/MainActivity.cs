@@ -44,16 +44,16 @@ namespace PCRDroid
         private Bundle saveBundle;
         private bool isStarted;
         private bool segundoClickVoltar;
-        private PCRCore.Views.IContractMain.IUserActionsListener presentMain;
+        private PCRCore.Views.IContractMain.IUserActionsListener presenterMain;
         #region BROADCAST RECEIVER
 
         private class MainActivityReceiver : BroadcastReceiver
         {
-            private MainActivity ma;
+            private MainActivity mainActivity;
 
             public MainActivityReceiver(Activity context)
             {
-                ma = (MainActivity)context;
+                mainActivity = (MainActivity)context;
             }
 
             /// <summary>
@@ -63,16 +63,16 @@ namespace PCRDroid
             /// <param name="intent"></param>
             public override void OnReceive(Android.Content.Context context, Intent intent)
             {
-                switch ((EnumBroadcasts)intent.GetIntExtra("tipo", 0))
+                switch ((EnumBroadcasts)intent.GetIntExtra("tipo", (int)EnumBroadcasts.Indefinido))
                 {
                     case EnumBroadcasts.ForegroundUp:
-                        ma.StartForeground(ma.saveBundle);
+                        mainActivity.StartForeground(mainActivity.saveBundle);
                         break;
 
                     case EnumBroadcasts.ReiniciaFluxo:
-                        if (ma != null)
+                        if (mainActivity != null)
                         {
-                            Util.Fragments.ResolveChamadaFragment(ma, Resource.Id.fragmentPrincipal, new RegistrarFragment(), Resource.String.tagFragmentRegistrar, "RegistrarFragment", "OnReceive");
+                            Util.Fragments.ResolveChamadaFragment(mainActivity, Resource.Id.fragmentPrincipal, new RegistrarFragment(), Resource.String.tagFragmentRegistrar, RegistrarFragment.TAG, "OnReceive");
                         }
 
                         break;
@@ -80,8 +80,8 @@ namespace PCRDroid
                     case EnumBroadcasts.PCRException:
                         if (!Ferramentas.AppIsMinimized(context))
                         {
-                            Log.Info("PCR", "Broadcast MainActivity após finalizar PCR");
-                            Util.Fragments.EmpilharFragment(ma, Resource.Id.fragmentPrincipal, new PrincipalFragment(true), Resource.String.tagFragmentPrincipal, "PrincipalFragment", null);
+                            Log.Info(PCRDroid.Util.Application.PCR, "Broadcast MainActivity após finalizar PCR");
+                            Util.Fragments.EmpilharFragment(mainActivity, Resource.Id.fragmentPrincipal, new PrincipalFragment(true), Resource.String.tagFragmentPrincipal, PrincipalFragment.TAG, null);
                         }
 
                         break;
@@ -99,7 +99,7 @@ namespace PCRDroid
             SetContentView(Resource.Layout.MainActivity);
 
             Util.Navegacao.InstanciaAtualActivity = this;
-            bool solicitouODebug = Intent.GetBooleanExtra("com.garrozo.pcr.action.ACTION_SIM_TIMER", false);
+            bool aceitouPelaNotificacao = Intent.GetBooleanExtra(ConstantsAndroid.ACTION_SIM_TIMER, false);
             saveBundle = savedInstanceState;
 
             StubUtilidades.SetCultureInfo();
@@ -109,7 +109,7 @@ namespace PCRDroid
             Util.Fragments.EsvaziaPilhaDeFragments(this);
 
             IRunUiThread runUi = new UiThread(this);
-            presentMain = new PCRCore.Presenters.PresenterMain(this, runUi, new Implementacoes.Storage.StorageProviderImpl(), new Implementacoes.Storage.EquipamentoIdImpl(), new NetworkConnectionImpl(), false);
+            presenterMain = new PCRCore.Presenters.PresenterMain(this, runUi, new Implementacoes.Storage.StorageProviderImpl(), new Implementacoes.Storage.EquipamentoIdImpl(), new NetworkConnectionImpl(), false);
 
             InicializaReceiver();
             StubPushNotifications.ServicoDisponivel(this);
@@ -118,28 +118,28 @@ namespace PCRDroid
             PCRCore.Facades.FacadeStorageProvider.Carrega(new StorageProviderImpl());
 
             //Verifica se mostrou walkthrue e se mostrou, o segue
-            if (!presentMain.VerificarMostrouWalktrue())
+            if (!presenterMain.VerificarMostrouWalktrue())
             {
 
-                Util.Fragments.EmpilharFragment(this, Resource.Id.fragmentPrincipal, new Abertura1Fragment(), Resource.String.tagFragmentPrincipal, "Abertura1Fragment", null);
+                Util.Fragments.EmpilharFragment(this, Resource.Id.fragmentPrincipal, new Abertura1Fragment(), Resource.String.tagFragmentPrincipal, Abertura1Fragment.TAG, null);
                 return;
             }
 
             StubGPS.Carrega(this);
             GPSServico.SituacaoGPS += GPSServico_SituacaoGPS;
 
-            if (solicitouODebug)
+            if (aceitouPelaNotificacao)
             {
                 StubPushNotifications.origemActionSimAceitaPCR = false;
-                presentMain.VerificaPCRVindoNotificacao();
+                presenterMain.VerificaPCRVindoNotificacao();
             }
             else
             {
                 if (StubPushNotifications.estouEmPCRNotificacao)
                 {
-                    Util.Fragments.ResolveChamadaFragment(this, Resource.Id.fragmentPrincipal, new PrincipalFragment(), Resource.String.tagFragmentPrincipal, "PrincipalFragment", "OnCreate");
+                    Util.Fragments.ResolveChamadaFragment(this, Resource.Id.fragmentPrincipal, new PrincipalFragment(), Resource.String.tagFragmentPrincipal, PrincipalFragment.TAG, "OnCreate");
                     StubPushNotifications.estouEmPCRNotificacao = false;
-                    presentMain.VerificaPCRVindoNotificaoAsync();
+                    presenterMain.VerificaPCRVindoNotificaoAsync();
 
                     return;
                 }
@@ -148,26 +148,26 @@ namespace PCRDroid
             if (!StubPushNotifications.estouEmPCRNotificacao)
             {
 
-                if (presentMain.ConsultaStatusStorageDispositivo())
+                if (presenterMain.ConsultaStatusStorageDispositivo())
                 {
                     StartForeground(savedInstanceState);
 
-                    Task task = Task.Factory.StartNew(() => ExecuteConferenciaServidores());
+                    Task.Factory.StartNew(() => ExecuteConferenciaServidores());
                     StubStorageProvider.Carrega();
                     StubPushNotifications.ServicoDisponivel(this);
 
-                    if (presentMain.ExistePCREmAtendimento())
+                    if (presenterMain.ExistePCREmAtendimento())
                     {
                         NavegarParaTelaAtendimento();
                     }
                     else
                     {
-                        Util.Fragments.ResolveChamadaFragment(this, Resource.Id.fragmentPrincipal, new PrincipalFragment(), Resource.String.tagFragmentPrincipal, "PrincipalFragment", "OnCreate");
+                        Util.Fragments.ResolveChamadaFragment(this, Resource.Id.fragmentPrincipal, new PrincipalFragment(), Resource.String.tagFragmentPrincipal, PrincipalFragment.TAG, "OnCreate");
                     }
                 }
                 else
                 {
-                    Util.Fragments.ResolveChamadaFragment(this, Resource.Id.fragmentPrincipal, new RegistrarFragment(), Resource.String.tagFragmentRegistrar, "RegistrarFragment", "OnCreate");
+                    Util.Fragments.ResolveChamadaFragment(this, Resource.Id.fragmentPrincipal, new RegistrarFragment(), Resource.String.tagFragmentRegistrar, RegistrarFragment.TAG, "OnCreate");
                 }
                 CarregaLayoutExcecoes();
                 frame.ViewTreeObserver.AddOnGlobalLayoutListener(new GlobalLayoutFrame(() => SnackBarGlobal()));
@@ -227,7 +227,7 @@ namespace PCRDroid
         public void NavegarParaTelaAtendimento()
         {
             StubPushNotifications.estouEmPCRNotificacao = false;
-            Util.Fragments.ResolveChamadaFragment(this, Resource.Id.fragmentPrincipal, new DadosAtendimentoFragment(), Resource.String.tagFragmentAtendimento, "DadosAtendimentoFragment", "NavegarParaTelaAtendimento");
+            Util.Fragments.ResolveChamadaFragment(this, Resource.Id.fragmentPrincipal, new DadosAtendimentoFragment(), Resource.String.tagFragmentAtendimento, DadosAtendimentoFragment.TAG, "NavegarParaTelaAtendimento");
         }
 
         // Add receiver to receive the message from service
@@ -255,7 +255,7 @@ namespace PCRDroid
 
         protected override void OnDestroy()
         {
-            Log.Info("PCR", "OnDestroy");
+            Log.Info(PCRDroid.Util.Application.PCR, "OnDestroy");
             GPSServico.SituacaoGPS -= GPSServico_SituacaoGPS;
             StubGPS.Descarrega();
             EncerraReceiver();
@@ -265,16 +265,16 @@ namespace PCRDroid
         public override void OnBackPressed()
         {
             var tagFragmentTopo = Util.Fragments.FragmentTopoTag(this);
-            Log.Info("PCR", "Fragmento do topo = " + tagFragmentTopo);
-            if (tagFragmentTopo == "PrincipalFragment")
+            Log.Info(PCRDroid.Util.Application.PCR, "Fragmento do topo = " + tagFragmentTopo);
+            if (tagFragmentTopo == PrincipalFragment.TAG)
             {
                 Finish();
             }
             else
             {
-                if (tagFragmentTopo == "DadosAtendimentoFragment")
+                if (tagFragmentTopo == DadosAtendimentoFragment.TAG)
                 {
-                    Log.Info("PCR", "Fragmento do topo = " + tagFragmentTopo);
+                    Log.Info(PCRDroid.Util.Application.PCR, "Fragmento do topo = " + tagFragmentTopo);
                     if (segundoClickVoltar)
                         this.Finish();
                     else
@@ -289,7 +289,7 @@ namespace PCRDroid
                 }
                 else
                 {
-                    Log.Info("PCR", "Fragmento do topo = " + tagFragmentTopo);
+                    Log.Info(PCRDroid.Util.Application.PCR, "Fragmento do topo = " + tagFragmentTopo);
                     base.OnBackPressed();
                 }
             }
@@ -299,7 +299,7 @@ namespace PCRDroid
         {
             if (intent == null) return;
             var extras = intent.Extras;
-            if (extras != null && extras.ContainsKey("com.garrozo.pcr-11-11-2019"))
+            if (extras != null && extras.ContainsKey(ConstantsAndroid.SERVICE_STARTED_KEY))
             {
                 isStarted = true;
             }
@@ -316,7 +316,7 @@ namespace PCRDroid
 
         protected override void OnSaveInstanceState(Bundle outState)
         {
-            outState.PutBoolean("com.garrozo.pcr-11-11-2019", isStarted);
+            outState.PutBoolean(ConstantsAndroid.SERVICE_STARTED_KEY, isStarted);
             base.OnSaveInstanceState(outState);
         }
 
@@ -326,11 +326,11 @@ namespace PCRDroid
 
             if (savedInstanceState != null)
             {
-                isStarted = savedInstanceState.GetBoolean("com.garrozo.pcr-11-11-2019", false);
+                isStarted = savedInstanceState.GetBoolean(ConstantsAndroid.SERVICE_STARTED_KEY, false);
             }
 
             startServiceIntent = new Intent(this, typeof(PCRService));
-            startServiceIntent.SetAction("com.garrozo.pcr.action.START_SERVICE");
+            startServiceIntent.SetAction(ConstantsAndroid.ACTION_START_SERVICE);
 
             // start your service
             if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
@@ -348,7 +348,7 @@ namespace PCRDroid
         public void RestartForeground()
         {
             startServiceIntent = new Intent(this, typeof(PCRService));
-            startServiceIntent.SetAction("com.garrozo.pcr.action.START_SERVICE");
+            startServiceIntent.SetAction(ConstantsAndroid.ACTION_START_SERVICE);
 
             // start your service
             if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
@@ -365,7 +365,7 @@ namespace PCRDroid
         public void OnCredencialException(string msg)
         {
             Util.Dialogs.AlertaSimples(this, GetString(Resource.String.dialogValidacao), msg, GetString(Resource.String.Ok), null, "OnCredencialException");
-            bool temStorageUsuario = presentMain.ConsultaStatusStorageDispositivo();
+            bool temStorageUsuario = presenterMain.ConsultaStatusStorageDispositivo();
             Util.Navegacao.ResolverTelaInicio(this, temStorageUsuario);
         }
 
@@ -391,7 +391,7 @@ namespace PCRDroid
 
         public void PosExecuteConferenciaServidores()
         {
-            if (!Util.Fragments.FragmentEstaNoTopo(this, "DadosAtendimentoFragment"))
+            if (!Util.Fragments.FragmentEstaNoTopo(this, DadosAtendimentoFragment.TAG))
             {
                 PrincipalFragment.userActions.CarregarDadosVoluntario();
             }
@@ -399,7 +399,7 @@ namespace PCRDroid
 
         public void ExecuteConferenciaServidores()
         {
-            presentMain.ConsultaStatusWebServiceDispositivo();
+            presenterMain.ConsultaStatusWebServiceDispositivo();
         }
 
         public void OnPCRException(string msg)
@@ -419,8 +419,8 @@ namespace PCRDroid
         public void OnServidorException(string msg)
         {
 
-            NetworkAccess internetExcep = Connectivity.NetworkAccess;
-            if (internetExcep != NetworkAccess.Internet)
+            NetworkAccess acessoRede = Connectivity.NetworkAccess;
+            if (acessoRede != NetworkAccess.Internet)
                 SnackBarException(EnumSnackBar.Internet, true, "Sem Conexão!");
             else
                 SnackBarException(EnumSnackBar.ServidorException, true, "Ocorreu um erro.Tente novamente");
@@ -443,7 +443,7 @@ namespace PCRDroid
             StubGPS.Dispose(this);
 
             base.OnPause();
-            presentMain.DesinscreverEventoNotificacao();
+            presenterMain.DesinscreverEventoNotificacao();
         }
 
         protected override void OnResume()
@@ -451,7 +451,7 @@ namespace PCRDroid
 
 
             base.OnResume();
-            presentMain.InscreverEventoNotificacao();
+            presenterMain.InscreverEventoNotificacao();
 
             StubGPS.Carrega(this);
 
@@ -463,7 +463,7 @@ namespace PCRDroid
             RemoverContadorIcone();
             if (StubPushNotifications.estouEmPCRNotificacao)
             {
-                presentMain.VerificaPCRVindoNotificaoAsync();
+                presenterMain.VerificaPCRVindoNotificaoAsync();
             }
         }
 
@@ -493,7 +493,7 @@ namespace PCRDroid
 
         public void PCRNegadaPeloUsuario(string msg)
         {
-            if (!Util.Fragments.FragmentEstaNoTopo(this, "DadosAtendimentoFragment"))
+            if (!Util.Fragments.FragmentEstaNoTopo(this, DadosAtendimentoFragment.TAG))
             {
                 Util.Dialogs.AlertaSimples(this, msg, "PCRNegadaPeloUsuario");
             }

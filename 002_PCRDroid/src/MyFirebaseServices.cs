@@ -42,7 +42,7 @@ namespace PCRDroid
             try
             {
                 base.OnMessageReceived(message);
-                Android.Util.Log.Info("PCR", "Recebi uma notificação");
+                Android.Util.Log.Info(PCRDroid.Util.Application.PCR, "Recebi uma notificação");
                 if (message == null)
                 {
                     BaseAppCenter.AppCrash(new NullReferenceException(), "MyFirebaseMessagingService", "Notificação do firebase veio nulo");
@@ -51,23 +51,23 @@ namespace PCRDroid
 
                 StubGPS.CarregaForegroundService(this);
 
-                Android.Util.Log.Info("PCR", "Carreguei gps pela OnMessageReceived");
+                Android.Util.Log.Info(PCRDroid.Util.Application.PCR, "Carreguei gps pela OnMessageReceived");
 
                 StubPushNotifications.Carregar(true);
 
-                Android.Util.Log.Info("PCR", "Carreguei stubPushNotification");
+                Android.Util.Log.Info(PCRDroid.Util.Application.PCR, "Carreguei stubPushNotification");
 
                 StubPushNotifications.ReceberMensagem(message, this);
 
-                Android.Util.Log.Info("PCR", "Passe pelo receber messagem");
+                Android.Util.Log.Info(PCRDroid.Util.Application.PCR, "Passe pelo receber messagem");
 
                 StubGPS.Dispose(this);
 
-                Android.Util.Log.Info("PCR", "Descarreguei GPS");
+                Android.Util.Log.Info(PCRDroid.Util.Application.PCR, "Descarreguei GPS");
             }
             catch(Exception e)
             {
-                Android.Util.Log.Info("PCR", e.StackTrace);
+                Android.Util.Log.Info(PCRDroid.Util.Application.PCR, e.StackTrace);
                 BaseAppCenter.AppCrash(e, "MyFirebaseMessagingService", "Ao tentar tratar uma notificação recebida do Firebase");
                 StubGPS.Dispose(this);
             }

@@ -6,10 +6,12 @@ using Android.Content;
 using Android.OS;
 using Android.Support.V4.Content;
 using Android.Util;
+using PCRDroid.Enumeradores;
 using PCRDroid.Implementacoes.MediaPlayers;
 using PCRDroid.Stubs;
 using PCRDroid.Util;
 using PCRCore.Facades;
+using PCRCore.Util;
 using System.Linq;
 using PCRDroid.Implementacoes.Storage;
 using Timer = System.Timers.Timer;
@@ -35,20 +37,20 @@ namespace PCRDroid
             try
             {
                 base.OnCreate();
-                Log.Info("PCR", "CREATE");
+                Log.Info(PCRDroid.Util.Application.PCR, "CREATE");
                 handler = new Handler();
                 runnable = async () =>
                 {
                     // Verificar se tem um nova push notification
                     try
                     {
-                        Log.Info("PCR", "Inicio Action");
+                        Log.Info(PCRDroid.Util.Application.PCR, "Inicio Action");
                         if (StubPushNotifications.NovaPushTipoPCR())
                         {
-                            Log.Info("PCR", "Push PCR - Raio ok estou dentro do serviço");
-                            if (FacadeStorageProvider.Recuperar<bool>("notificacaoativa"))
+                            Log.Info(PCRDroid.Util.Application.PCR, "Push PCR - Raio ok estou dentro do serviço");
+                            if (FacadeStorageProvider.Recuperar<bool>(Constantes.KEYNOTIFICACAOATIVA))
                             {
-                                Log.Info("PCR", "Push PCR - Raio ok estou dentro do serviço 2");
+                                Log.Info(PCRDroid.Util.Application.PCR, "Push PCR - Raio ok estou dentro do serviço 2");
                                 NotificacaoDTO notificacaoDTO = StubPushNotifications.DadosNotificacao();
 
                                 if (notificacaoDTO != null)
@@ -61,7 +63,7 @@ namespace PCRDroid
                                     InicializaTimer();
                                     InicializaTimerSimNao(notificacaoDTO.TempoExpiraPCR * 1000);
                                     StubPushNotifications.estouEmPCRNotificacao = true;
-                                    Log.Info("PCR", "Push PCR - Raio ok estou dentro do serviço 3 -notif não nula");
+                                    Log.Info(PCRDroid.Util.Application.PCR, "Push PCR - Raio ok estou dentro do serviço 3 -notif não nula");
                                 }
                             }
 
@@ -69,27 +71,26 @@ namespace PCRDroid
                         }
                         else if (StubPushNotifications.NovaPushTipoDesativa())
                         {
-                            if (FacadeStorageProvider.Recuperar<bool>("notificacaoativa"))
+                            if (FacadeStorageProvider.Recuperar<bool>(Constantes.KEYNOTIFICACAOATIVA))
                             {
-                                NotificacaoDTO notificacaoDTO = new NotificacaoDTO();
-                                notificacaoDTO = StubPushNotifications.DadosNotificacaoDesativa();
+                                StubPushNotifications.DadosNotificacaoDesativa();
 
                                 if (!VerificaDipositivoExiste())
                                 {
                                     StopForeground(true);
-                                    Ferramentas.EnviaBroadcast(2);
+                                    Ferramentas.EnviaBroadcast((int)EnumBroadcasts.ReiniciaFluxo);
                                 }
                             }
 
                             StubPushNotifications.ResetNovaPushTipoDesativa();
                         }
-                        handler.PostDelayed(runnable, ConstantsAndroid.DELAY_BETWEEN_LOG_MESSAGES);
+                        handler.PostDelayed(runnable, ConstantsAndroid.DELAY_BETWEEN_PUSH_CHECKS);
                     }
                     catch (Exception)
                     {
                         StubPushNotifications.ResetNovaPushTipoPCR();
                         StubPushNotifications.ResetNovaPushTipoDesativa();
-                        handler.PostDelayed(runnable, ConstantsAndroid.DELAY_BETWEEN_LOG_MESSAGES);
+                        handler.PostDelayed(runnable, ConstantsAndroid.DELAY_BETWEEN_PUSH_CHECKS);
                     }
                 };
             }
@@ -103,7 +104,7 @@ namespace PCRDroid
             try
             {
                 StorageProviderImpl sp = new StorageProviderImpl();
-                string chave = Activator.CreateInstance<Util.Parametros>().GetType().Name;
+                string chave = typeof(Util.Parametros).Name;
                 Util.Parametros paramDevice = sp.Recuperar<Util.Parametros>(chave);
 
                 return paramDevice;
@@ -127,7 +128,7 @@ namespace PCRDroid
                 {
                     StubStorageProvider.Carrega();
 
-                    Log.Info("PCR", "Info Teste PCR");
+                    Log.Info(PCRDroid.Util.Application.PCR, "Info Teste PCR");
 
                     //Verifica se o usuario é um dispositivo
                     VerificaDipositivo();
@@ -137,11 +138,11 @@ namespace PCRDroid
                         MediaPlayers.Carrega(new Android.Media.MediaPlayer(), this);
                         StubPushNotifications.Carregar(false);
                         StubUtilidades.SetCultureInfo();
-                        Log.Info("PCR", "Start Media e push notification");
+                        Log.Info(PCRDroid.Util.Application.PCR, "Start Media e push notification");
 
                         handler.PostDelayed(runnable, 0);
                         isStarted = true;
-                        Log.Info("PCR", "Fim do start");
+                        Log.Info(PCRDroid.Util.Application.PCR, "Fim do start");
                     }
                 }
                 else if (intent.Action.Equals(ConstantsAndroid.ACTION_NAO_SERVICE))
@@ -183,7 +184,7 @@ namespace PCRDroid
         void VerificaDipositivo()
         {
             List<DispositivoDTO> _dispositivos =
-                FacadeStorageProvider.Recuperar<List<DispositivoDTO>>("listadedispositivo");
+                FacadeStorageProvider.Recuperar<List<DispositivoDTO>>(Constantes.KEYLISTADISPOSITIVO);
 
             if (_dispositivos != null && (_dispositivos != null && _dispositivos.Count() > 0))
             {
@@ -198,7 +199,7 @@ namespace PCRDroid
         bool VerificaDipositivoExiste()
         {
             List<DispositivoDTO> _dispositivos =
-                FacadeStorageProvider.Recuperar<List<DispositivoDTO>>("listadedispositivo");
+                FacadeStorageProvider.Recuperar<List<DispositivoDTO>>(Constantes.KEYLISTADISPOSITIVO);
 
             if (_dispositivos != null && _dispositivos != null && _dispositivos.Count() > 0)
             {
@@ -213,12 +214,12 @@ namespace PCRDroid
             if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
                 // Criar um canal de notificação para versões do SDK 26 e superior
-                var NotificationManager = (NotificationManager)GetSystemService(NotificationService);
+                var notificationManager = (NotificationManager)GetSystemService(NotificationService);
                 var notificationChannel = new NotificationChannel(
                     ConstantsAndroid.CHANNEL_ID,
                     ConstantsAndroid.CHANNELNAME,
                     NotificationImportance.High);
-                NotificationManager.CreateNotificationChannel(notificationChannel);
+                notificationManager.CreateNotificationChannel(notificationChannel);
 
                 // Usar o canal de notificação
                 var notification = new Notification.Builder(this, ConstantsAndroid.CHANNEL_ID)
@@ -261,12 +262,12 @@ namespace PCRDroid
                 if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
                 {
                     // Criar um canal de notificação para versões do SDK 26 e superior
-                    var NotificationManager = (NotificationManager)GetSystemService(NotificationService);
+                    var notificationManager = (NotificationManager)GetSystemService(NotificationService);
                     var notificationChannel = new NotificationChannel(
                         ConstantsAndroid.CHANNEL_ID,
                         ConstantsAndroid.CHANNELNAME,
                         NotificationImportance.High);
-                    NotificationManager.CreateNotificationChannel(notificationChannel);
+                    notificationManager.CreateNotificationChannel(notificationChannel);
 
                     // Usar o canal de notificação
                     builder = new Android.Support.V4.App.NotificationCompat.Builder(this, ConstantsAndroid.CHANNEL_ID);

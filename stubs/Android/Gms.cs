@@ -64,6 +64,8 @@ namespace Android.Gms.Maps
 
     public sealed class GoogleMap : Java.Lang.Object
     {
+        public const int MapTypeNormal = 1;
+
         internal readonly List<LatLng> marcadores = new List<LatLng>();
 
         public UiSettings UiSettings { get; } = new UiSettings();

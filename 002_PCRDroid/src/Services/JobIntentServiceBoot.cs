@@ -14,6 +14,7 @@ using Java.Lang;
 using Newtonsoft.Json.Linq;
 using PCRCore.DTO;
 using PCRCore.Interfaces;
+using PCRCore.Util;
 using PCRDroid.Implementacoes.Storage;
 using PCRDroid.Util;
 using Xamarin.Essentials;
@@ -27,7 +28,7 @@ namespace PCRDroid.Services
     internal class JobIntentServiceBoot : JobIntentService
     {
         #region fields
-        static Context c;
+        static Context contexto;
         #endregion
 
         #region constructor
@@ -36,7 +37,7 @@ namespace PCRDroid.Services
         #region methods
         public static void EnqueueWork(Context context, Intent work)
         {
-            c = context;
+            contexto = context;
             Java.Lang.Class cls = Java.Lang.Class.FromType(typeof(JobIntentServiceBoot));
             EnqueueWork(context, cls, 11211, work);
 
@@ -58,9 +59,9 @@ namespace PCRDroid.Services
                 if (ConsultaStatusStorageDispositivo())
                 {
                     var startServiceIntent = new Intent(this, typeof(PCRService));
-                    startServiceIntent.SetAction("com.garrozo.pcr.action.START_SERVICE");
+                    startServiceIntent.SetAction(ConstantsAndroid.ACTION_START_SERVICE);
 
-                    if ((Int32)Build.VERSION.SdkInt >= 26)
+                    if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
                     {
                         StartForegroundService(startServiceIntent);
                         Log.Info(PCRDroid.Util.Application.PCR, "job >8 ");
@@ -86,7 +87,7 @@ namespace PCRDroid.Services
             {
                 StorageProviderImpl storageProviderImpl = new StorageProviderImpl();
 
-                var listaDispositivoTemp = storageProviderImpl.Recuperar<List<DispositivoDTO>>("listadedispositivo");
+                var listaDispositivoTemp = storageProviderImpl.Recuperar<List<DispositivoDTO>>(Constantes.KEYLISTADISPOSITIVO);
 
                 if (listaDispositivoTemp != null &&
                        listaDispositivoTemp.Count() > 0)

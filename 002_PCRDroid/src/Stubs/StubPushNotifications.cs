@@ -30,7 +30,7 @@ namespace PCRDroid.Stubs
     internal static class StubPushNotifications
     {
 
-        private static PushNotificationImpl pushNotificatiion;
+        private static PushNotificationImpl pushNotification;
 
         internal static bool origemActionSimAceitaPCR;
 
@@ -92,14 +92,13 @@ namespace PCRDroid.Stubs
         // Metodo de pegar a information na carteira do information na PushNotification
 
         internal static NotificacaoDTO DadosNotificacao() {
-            Android.Util.Log.Debug("PCR", "Dados Notificacao");
+            Android.Util.Log.Debug(PCRDroid.Util.Application.PCR, "Dados Notificacao");
             return FacadePushNotifications.DadosNotificacao;
         }
 
 
         internal static NotificacaoDTO DadosNotificacaoDesativa() {
-            Android.Util.Log.Debug("PCR", "Dados Notificacao Desativa");
-            NotificacaoDTO Notificacao = FacadePushNotifications.DadosNotificacaoDesativa;
+            Android.Util.Log.Debug(PCRDroid.Util.Application.PCR, "Dados Notificacao Desativa");
             return FacadePushNotifications.DadosNotificacaoDesativa;
         }
 
@@ -118,14 +117,14 @@ namespace PCRDroid.Stubs
         /// </summary>
         internal static void Carregar(bool force = false)
         {
-            if (force||pushNotificatiion == null)
+            if (force||pushNotification == null)
             {
                 //Aqui iterage com a implementação
-                pushNotificatiion = new PushNotificationImpl();
+                pushNotification = new PushNotificationImpl();
             }
 
             //Depois com o Core
-            FacadePushNotifications.Carregar(pushNotificatiion, new StorageProviderImpl());
+            FacadePushNotifications.Carregar(pushNotification, new StorageProviderImpl());
         }
 
         internal static string ServicoDisponivel(Activity activity)

@@ -90,7 +90,7 @@ namespace PCRDroid.Util
             }
         }
 
-        internal static void ResolveChamadaFragment(Activity activity, int resourceId, Fragment fragmnet, int resourceIdForTitle, string tag, [CallerMemberName]string chamante = null)
+        internal static void ResolveChamadaFragment(Activity activity, int resourceId, Fragment fragment, int resourceIdForTitle, string tag, [CallerMemberName]string chamante = null)
         {
             if (activity != null)
             {
@@ -103,11 +103,11 @@ namespace PCRDroid.Util
 
                 if (PilhaFragmentVazia(activity))
                 {
-                    EmpilharFragment(activity, resourceId, fragmnet, resourceIdForTitle, tag);
+                    EmpilharFragment(activity, resourceId, fragment, resourceIdForTitle, tag);
                 }
                 else
                 {
-                    SubstituirFragment(activity, resourceId, fragmnet, resourceIdForTitle, tag);
+                    SubstituirFragment(activity, resourceId, fragment, resourceIdForTitle, tag);
                 }
             }
 

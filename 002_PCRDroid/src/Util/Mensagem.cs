@@ -14,8 +14,6 @@ namespace PCRDroid.Util
             var toast = Toast.MakeText(Application.Context,
                 texto,
                 ToastLength.Long);
-            var view = toast.View;
-            var textview = (TextView)view?.FindViewById(Android.Resource.Id.Message);
             toast.Show();
         }
 

@@ -17,14 +17,14 @@ namespace PCRDroid.Util
         {
             var principalFragment = new PrincipalFragment();
             Fragments.EsvaziaPilhaDeFragments(InstanciaAtualActivity);
-            Fragments.EmpilharFragment(InstanciaAtualActivity, Resource.Id.content_frame, principalFragment, Resource.String.pcr_tela_inicial, "PrincipalFragment");
+            Fragments.EmpilharFragment(InstanciaAtualActivity, Resource.Id.content_frame, principalFragment, Resource.String.pcr_tela_inicial, PrincipalFragment.TAG);
         }
 
         public static void VoltarParaTelaRegistrar(Activity activity)
         {
             var registrarFragment = new RegistrarFragment();
             Fragments.EsvaziaPilhaDeFragments(InstanciaAtualActivity);
-            Fragments.EmpilharFragment(InstanciaAtualActivity, Resource.Id.content_frame, registrarFragment, Resource.String.pcr_titulo_cadastro, "RegistrarFragment");
+            Fragments.EmpilharFragment(InstanciaAtualActivity, Resource.Id.content_frame, registrarFragment, Resource.String.pcr_titulo_cadastro, RegistrarFragment.TAG);
         }
 
         public static void ResolverTelaInicio(Activity activity, bool existeCadastro)

@@ -22,7 +22,7 @@ namespace PCRDroid.Util
                 {
                     view = new View(activity);
                 }
-                imm.HideSoftInputFromWindow(view.WindowToken, 0);
+                imm.HideSoftInputFromWindow(view.WindowToken, HideSoftInputFlags.None);
             }
             catch (System.Exception)
             {

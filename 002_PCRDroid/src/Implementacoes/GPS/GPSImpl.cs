@@ -36,7 +36,7 @@ namespace PCRDroid.Implementacoes.GPS
             activity = (Android.App.Activity)args;
 
             if (ContextCompat.CheckSelfPermission(activity,
-                          Android.Manifest.Permission.AccessFineLocation) == (int)Android.Content.PM.Permission.Granted)
+                          Android.Manifest.Permission.AccessFineLocation) == Android.Content.PM.Permission.Granted)
             {
                 if (!GPSServico.IsStarted)
                 {
@@ -57,24 +57,24 @@ namespace PCRDroid.Implementacoes.GPS
             try
             {
 
-                Log.Info("PCR", "Inicio carreguei gps foreground");
+                Log.Info(PCRDroid.Util.Application.PCR, "Inicio carreguei gps foreground");
                 context = (Android.Content.Context)args;
 
                 if (ContextCompat.CheckSelfPermission(context,
-                          Android.Manifest.Permission.AccessFineLocation) == (int)Android.Content.PM.Permission.Granted)
+                          Android.Manifest.Permission.AccessFineLocation) == Android.Content.PM.Permission.Granted)
                 {
                     if (!GPSServico.IsStarted)
                     {
                         Intent gpsServicoIntent = new Intent(context, typeof(GPSServico));
                         context.StartService(gpsServicoIntent);
-                        Log.Info("PCR", "StartService carreguei gps foreground");
+                        Log.Info(PCRDroid.Util.Application.PCR, "StartService carreguei gps foreground");
                     }
                     LoadReceiver();
                 }
             }
             catch (Exception e)
             {
-                Log.Info("PCR", e.Message);
+                Log.Info(PCRDroid.Util.Application.PCR, e.Message);
             }
         }
         private void LoadReceiver()
@@ -84,18 +84,18 @@ namespace PCRDroid.Implementacoes.GPS
             {
                 if (receiver == null)
                 {
-                    Log.Info("PCR", "LoadReceiver Inicio carreguei gps foreground");
+                    Log.Info(PCRDroid.Util.Application.PCR, "LoadReceiver Inicio carreguei gps foreground");
                     receiver = new GPSServicoReceiver(this);
                     IntentFilter filter = new IntentFilter("GPS_UPDATE");
                     filter.Priority = (int)IntentFilterPriority.HighPriority;
                     LocalBroadcastManager.GetInstance(activity ?? context).RegisterReceiver(receiver, filter);
-                    Log.Info("PCR", "LoadReceiver Final carreguei gps foreground");
+                    Log.Info(PCRDroid.Util.Application.PCR, "LoadReceiver Final carreguei gps foreground");
 
                 }
             }
             catch (Exception e)
             {
-                Log.Info("PCR", e.Message);
+                Log.Info(PCRDroid.Util.Application.PCR, e.Message);
             }
         }
         public override void StopLocationManager()
@@ -137,7 +137,7 @@ namespace PCRDroid.Implementacoes.GPS
                 locationManager = context.GetSystemService(Context.LocationService) as LocationManager;
 
                 if (ContextCompat.CheckSelfPermission(context,
-                          Android.Manifest.Permission.AccessFineLocation) == (int)Android.Content.PM.Permission.Granted)
+                          Android.Manifest.Permission.AccessFineLocation) == Android.Content.PM.Permission.Granted)
                 {
                     return GetLastLocationFromDevice();
                 }
@@ -154,7 +154,7 @@ namespace PCRDroid.Implementacoes.GPS
                 locationManager = activity.GetSystemService(Context.LocationService) as LocationManager;
 
                 if (ContextCompat.CheckSelfPermission(activity,
-                          Android.Manifest.Permission.AccessFineLocation) == (int)Android.Content.PM.Permission.Granted)
+                          Android.Manifest.Permission.AccessFineLocation) == Android.Content.PM.Permission.Granted)
                 {
                     return GetLastLocationFromDevice();
                 }
@@ -198,7 +198,7 @@ namespace PCRDroid.Implementacoes.GPS
 
         private CoordenadaDTO GetLastLocationFromDevice()
         {
-            Log.Info("PCR", "Entrei GetLastLocationFromDevice ");
+            Log.Info(PCRDroid.Util.Application.PCR, "Entrei GetLastLocationFromDevice ");
             Criteria locationCriteria = new Criteria();
 
             locationCriteria.PowerRequirement = Power.Medium;
@@ -206,11 +206,11 @@ namespace PCRDroid.Implementacoes.GPS
             Location locationT = providerName == null ? null : locationManager.GetLastKnownLocation(providerName);
             if (locationT == null)
             {
-                Log.Info("PCR", "Coordenada NULA ");
+                Log.Info(PCRDroid.Util.Application.PCR, "Coordenada NULA ");
                 BaseAppCenter.AppAnalytic("Coordenada NULA", "Facade GPS", "");
                 return new CoordenadaDTO();
             }
-            Log.Info("PCR", "Coordenada: " + locationT?.Latitude +
+            Log.Info(PCRDroid.Util.Application.PCR, "Coordenada: " + locationT?.Latitude +
                            "Longitude: " + locationT?.Longitude);
             CoordenadaDTO cord = new CoordenadaDTO(locationT.Latitude, locationT.Longitude);
             return cord;
@@ -218,7 +218,7 @@ namespace PCRDroid.Implementacoes.GPS
 
         public override CoordenadaDTO GetLastLocationT()
         {
-            Log.Info("PCR", "Localização Ultima Antes");
+            Log.Info(PCRDroid.Util.Application.PCR, "Localização Ultima Antes");
             return GetLastLocationPerm();
         }
 
@@ -246,7 +246,7 @@ namespace PCRDroid.Implementacoes.GPS
 
         public override bool GPSEstaAtivo()
         {
-            Log.Info("PCR", "GpasAtivo");
+            Log.Info(PCRDroid.Util.Application.PCR, "GpasAtivo");
             return GPSServico.GPSEstaAtivo();
         }
 
@@ -257,16 +257,16 @@ namespace PCRDroid.Implementacoes.GPS
             {
                 double distancia = coord_locali.DistanciaKm(latitude, longitude) * 1000;
 
-                Log.Info("PCR", "Coordenada reciba notificacao:" +
+                Log.Info(PCRDroid.Util.Application.PCR, "Coordenada reciba notificacao:" +
                      "latitude: " + latitude +
                      " longitude: " + longitude);
-                Log.Info("PCR", "Coordenada dispositivo:" +
+                Log.Info(PCRDroid.Util.Application.PCR, "Coordenada dispositivo:" +
                        "latitude: " + coord_locali?.Latitude + " longitude: " + coord_locali?.Longitude);
-                Log.Info("PCR", "Raio: " + distancia);
+                Log.Info(PCRDroid.Util.Application.PCR, "Raio: " + distancia);
             }
             else
             {
-                Log.Info("PCR", "ImprimiDadosGPS: COORDENADA NULA");
+                Log.Info(PCRDroid.Util.Application.PCR, "ImprimiDadosGPS: COORDENADA NULA");
             }
         }
 
@@ -281,8 +281,6 @@ namespace PCRDroid.Implementacoes.GPS
 
             public override void OnReceive(Context context, Intent intent)
             {
-                double latitude = intent.GetDoubleExtra("latitude", 0);
-                double longitude = intent.GetDoubleExtra("longitude", 0);
             }
         }
     }

@@ -46,27 +46,23 @@ namespace PCRDroid.Implementacoes.GPS
         }
 
         /// <summary>
-        /// Verifica se o Play Service está instalado.
+        /// Recupera a última localização conhecida pelo Play Service.
         /// </summary>
-        /// <returns> true caso esteja instalado, false caso contrário.</returns>
-        public async System.Threading.Tasks.Task<double[]> VerificaInstalacaoPlayService()
+        /// <returns> latitude e longitude, ou null quando não há localização ou permissão.</returns>
+        public async System.Threading.Tasks.Task<double[]> RecuperaUltimaLocalizacao()
         {
             if (isGooglePlayServicesInstalled)
             {
                 this.fusedLocationProviderClient = LocationServices.GetFusedLocationProviderClient(this.context);
-                if (ContextCompat.CheckSelfPermission(this.context, Manifest.Permission.AccessFineLocation) == ((int)Android.Content.PM.Permission.Granted))
+                if (ContextCompat.CheckSelfPermission(this.context, Manifest.Permission.AccessFineLocation) == Android.Content.PM.Permission.Granted)
                 {
-
-                    double[] retorno;
 
                     var location = await this.fusedLocationProviderClient.GetLastLocationAsync();
 
                     if (location == null)
                         return null;
 
-                    retorno = new double[] { location.Latitude, location.Longitude };
-
-                    return retorno;
+                    return new double[] { location.Latitude, location.Longitude };
                 }
                 else
                     return null;

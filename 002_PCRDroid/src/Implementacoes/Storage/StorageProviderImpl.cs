@@ -43,7 +43,7 @@ namespace PCRDroid.Implementacoes.Storage
         {
             try
             {
-                Log.Info("PCR", $"Reccuperar antes");
+                Log.Info(PCRDroid.Util.Application.PCR, $"Reccuperar antes");
                 string sobj = SharedPreferences.GetString(key, string.Empty)?.Trim();
 
                 if (!string.IsNullOrEmpty(sobj) && !string.IsNullOrWhiteSpace(sobj))
@@ -54,7 +54,7 @@ namespace PCRDroid.Implementacoes.Storage
                 if (temConstrutorVazio)
                     return (T)Activator.CreateInstance(typeof(T));
 
-                Log.Debug("PCR", $"Reccuperar depois");
+                Log.Debug(PCRDroid.Util.Application.PCR, $"Reccuperar depois");
 
                 return default(T);
             }

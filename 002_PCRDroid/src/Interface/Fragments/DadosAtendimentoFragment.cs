@@ -23,6 +23,7 @@ using PCRCore.Enumeradores;
 using PCRCore.Interfaces;
 using PCRCore.Presenters;
 using PCRCore.Views;
+using PCRDroid.Enumeradores;
 using PCRDroid.Implementacoes.Storage;
 using PCRDroid.Implementacoes.Task;
 using PCRDroid.Util;
@@ -119,26 +120,26 @@ namespace PCRDroid.Interface.Fragments
             switch (situacaoPCR)
             {
                 case EmAtendimento:
-                    startIntent.SetAction("com.garrozo.pcr.action.ACTION_SIM_TIMER");
+                    startIntent.SetAction(ConstantsAndroid.ACTION_SIM_TIMER);
                     break;
                 case ACaminho:
-                    startIntent.SetAction("com.garrozo.pcr.action.A_CAMINHO");
+                    startIntent.SetAction(ConstantsAndroid.ACTION_A_CAMINHO);
                     break;
                 case EstouNoLocal:
-                    startIntent.SetAction("com.garrozo.pcr.action.ESTOU_NO_LOCAL");
+                    startIntent.SetAction(ConstantsAndroid.ACTION_ESTOU_NO_LOCAL);
                     break;
                 case Encerrado:
-                    startIntent.SetAction("com.garrozo.pcr.action.FINALIZADO");
+                    startIntent.SetAction(ConstantsAndroid.ACTION_FINALIZADO);
                     break;
                 default:
-                    startIntent.SetAction("com.garrozo.pcr.action.START_SERVICE");
+                    startIntent.SetAction(ConstantsAndroid.ACTION_START_SERVICE);
                     break;
             }
 
             // From API 26 a service started this way must go through StartForegroundService, which
             // obliges the service to enter the foreground soon after. Older versions use plain
             // StartService.
-            if ((int)Build.VERSION.SdkInt >= 26)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
                 Application.Context.StartForegroundService(startIntent);
             else
                 Application.Context.StartService(startIntent);
@@ -288,7 +289,7 @@ namespace PCRDroid.Interface.Fragments
             mapa.UiSettings.ZoomControlsEnabled = true;
             mapa.UiSettings.TiltGesturesEnabled = true;
             mapa.UiSettings.MapToolbarEnabled = false;
-            mapa.MapType = 1;
+            mapa.MapType = GoogleMap.MapTypeNormal;
 
             if (OnLoadMapEvent != null)
                 OnLoadMapEvent(this, EventArgs.Empty);
@@ -314,10 +315,10 @@ namespace PCRDroid.Interface.Fragments
             // written, and the broadcast is sent in every case.
             if (Activity == null || Activity.IsDestroyed)
             {
-                Log.Info("PCR", "Entrou em PCR Exception e Activity estava destruida ou nula");
+                Log.Info(PCRDroid.Util.Application.PCR, "Entrou em PCR Exception e Activity estava destruida ou nula");
             }
-            Log.Info("PCR", "Entrou em PCR Exception ");
-            Ferramentas.EnviaBroadcast(3);
+            Log.Info(PCRDroid.Util.Application.PCR, "Entrou em PCR Exception ");
+            Ferramentas.EnviaBroadcast((int)EnumBroadcasts.PCRException);
         }
 
         public void OnServidorException(string msg)

@@ -44,8 +44,8 @@ namespace PCRDroid.Interface.Fragments
         Button btnComoUsar;
 
         bool comDialogPrincipal; // PCR
-        Action reescreveForgroundSim;
-        Action reescreveForgroundNao;
+        Action reescreveForegroundSim;
+        Action reescreveForegroundNao;
 
         /*** PCR ***/
         public PrincipalFragment(bool pcrFoiEncerrada)
@@ -64,14 +64,14 @@ namespace PCRDroid.Interface.Fragments
         }
 
         /*** PCR ***/
-        public PrincipalFragment(bool comDialogPrincipal, Action reescreveForegroundSim, Action reescreveForgroundNao)
+        public PrincipalFragment(bool comDialogPrincipal, Action reescreveForegroundSim, Action reescreveForegroundNao)
         {
             // Only this constructor can set the question flag, and only the one-argument
             // constructor sets pcrFoiEncerrada, so the question and the thank-you alert never
             // appear together. Either callback may be null; both are invoked with ?.
             this.comDialogPrincipal = comDialogPrincipal;
-            reescreveForgroundSim = reescreveForegroundSim;
-            this.reescreveForgroundNao = reescreveForgroundNao;
+            this.reescreveForegroundSim = reescreveForegroundSim;
+            this.reescreveForegroundNao = reescreveForegroundNao;
         }
         /*** PCR ***/
         public override void OnCreate(Bundle savedInstanceState)
@@ -149,7 +149,7 @@ namespace PCRDroid.Interface.Fragments
             // PCR
             if (pcrFoiEncerrada)
             {
-                Log.Info("PCR", "Chamaria a dialog de 'Obrigado por sua colaboração no PrincipalFragment'");
+                Log.Info(PCRDroid.Util.Application.PCR, "Chamaria a dialog de 'Obrigado por sua colaboração no PrincipalFragment'");
                 Dialogs.AlertaSimples(Activity, "PCR Encerrada", "Obrigado pela sua colaboração", Activity.GetString(Resource.String.ok),
                     null, nameof(OnViewCreated));
                 pcrFoiEncerrada = false;
@@ -193,7 +193,7 @@ namespace PCRDroid.Interface.Fragments
         {
             StubPushNotifications.estouEmPCRNotificacao = false;
 
-            reescreveForgroundNao?.Invoke();
+            reescreveForegroundNao?.Invoke();
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace PCRDroid.Interface.Fragments
             // Asks the presenter to check the call that came from the notification before running
             // the Sim callback.
             userActions.VerficaPCRVindoNotificacao();
-            reescreveForgroundSim?.Invoke();
+            reescreveForegroundSim?.Invoke();
         }
 
         public void NavegarParaTelaAtendimento()

@@ -4,6 +4,7 @@ using Android.Widget;
 using PCRCore.Interfaces;
 using PCRCore.Views;
 using PCRCore.Presenters;
+using PCRDroid.Enumeradores;
 using PCRDroid.Implementacoes.Storage;
 using PCRDroid.Implementacoes.Task;
 using PCRDroid.Util;
@@ -39,11 +40,11 @@ namespace PCRDroid.Interface.Fragments
         {
             base.OnViewCreated(view, savedInstanceState);
 
-            IEquipamentoId storage = new EquipamentoIdImpl();
-            IRunUiThread iutaux = new UiThread(Activity);
+            IEquipamentoId equipamentoId = new EquipamentoIdImpl();
+            IRunUiThread uiThread = new UiThread(Activity);
             presenterRegistrar = new PresenterRegistrar(this,
-                                                   storage,
-                                                   iutaux);
+                                                   equipamentoId,
+                                                   uiThread);
             etChave = view.FindViewById<EditText>(Resource.Id.etChave);
             btnRegistrar = view.FindViewById<Button>(Resource.Id.btnRegistrar);
             btnRegistrarLoader = view.FindViewById<Button>(Resource.Id.btnRegistrarLoader);
@@ -75,7 +76,7 @@ namespace PCRDroid.Interface.Fragments
         void BtnRegistrar_Click(object sender, EventArgs e)
         {
 
-            presenterRegistrar.RegistrarDispositivo(etChave.Text?.ToString());
+            presenterRegistrar.RegistrarDispositivo(etChave.Text);
 
         }
 
@@ -83,8 +84,8 @@ namespace PCRDroid.Interface.Fragments
         {
             Teclado.EsconderTeclado(Activity);
             Dialogs.AlertaSimples(Activity, "Registro efetuado com sucesso!", nameof(NavegarParaTelaPrincipal));
-            Util.Fragments.ResolveChamadaFragment(Activity, Resource.Id.frame_layout_principal, new PrincipalFragment(), Resource.String.botao_principal, "PrincipalFragment", nameof(NavegarParaTelaPrincipal));
-            PCRDroid.Util.Ferramentas.EnviaBroadcast(1);
+            Util.Fragments.ResolveChamadaFragment(Activity, Resource.Id.frame_layout_principal, new PrincipalFragment(), Resource.String.botao_principal, PrincipalFragment.TAG, nameof(NavegarParaTelaPrincipal));
+            PCRDroid.Util.Ferramentas.EnviaBroadcast((int)EnumBroadcasts.ForegroundUp);
         }
 
         public void MostrarErroCadastro(string mensagem)

@@ -36,13 +36,13 @@ namespace PCRDroid.Interface.Fragments.Adapters
                           .Select(g =>
                                 new
                                 {
-                                    central = g.Key,
-                                    telefones = g.Select(v => v.Central?.Trim())
+                                    telefone = g.Key,
+                                    centrais = g.Select(v => v.Central?.Trim())
                                                  .Aggregate((atual, proxima) => atual != ""
                                                      ? $"{atual}\n{proxima}"
                                                      : proxima)
                                 })
-                          .Select(c => new Tuple<string, string>(c.central, c.telefones));
+                          .Select(c => new Tuple<string, string>(c.telefone, c.centrais));
 
             informacoes = new List<Tuple<string, string>>(dadosRecycler);
         }
