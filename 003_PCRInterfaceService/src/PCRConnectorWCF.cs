@@ -49,13 +49,13 @@ namespace PCRInterfaceService
         /// <returns></returns>
         private IPCRServiceWCF GetTransactionService()
         {
-            var wsSimulador = new PCRServiceClient(this.GetBinding(), this.GetEndpoint());
+            var service = new PCRServiceClient(this.GetBinding(), this.GetEndpoint());
             if (this.serviceURI.ToLower().StartsWith("https"))
             {
-                wsSimulador.ClientCredentials.UserName.UserName = this.userName;
-                wsSimulador.ClientCredentials.UserName.Password = this.password;
+                service.ClientCredentials.UserName.UserName = this.userName;
+                service.ClientCredentials.UserName.Password = this.password;
             }
-            return wsSimulador;
+            return service;
         }
 
         /// <summary>
@@ -134,13 +134,13 @@ namespace PCRInterfaceService
         /// <returns></returns>
         private IPCRServiceWCF_V2_16_0 GetTransactionService_V2_16_0()
         {
-            V2_16_0.PCRServiceClient_V2_16_0 wsSimulador = new V2_16_0.PCRServiceClient_V2_16_0(this.GetBinding(), this.GetEndpoint());
+            V2_16_0.PCRServiceClient_V2_16_0 service = new V2_16_0.PCRServiceClient_V2_16_0(this.GetBinding(), this.GetEndpoint());
             if (this.serviceURI.ToLower().StartsWith("https"))
             {
-                wsSimulador.ClientCredentials.UserName.UserName = this.userName;
-                wsSimulador.ClientCredentials.UserName.Password = this.password;
+                service.ClientCredentials.UserName.UserName = this.userName;
+                service.ClientCredentials.UserName.Password = this.password;
             }
-            return wsSimulador;
+            return service;
         }
 
         /// <summary>

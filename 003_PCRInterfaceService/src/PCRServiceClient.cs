@@ -21,7 +21,7 @@ namespace PCRInterfaceService
         /// </summary>
         protected override IPCRServiceWCF CreateChannel()
         {
-            return new SAPHGestaoServiceWCFChannel(this);
+            return new PCRServiceWCFChannel(this);
         }
 
         /// <summary>
@@ -32,9 +32,9 @@ namespace PCRInterfaceService
             return this.Channel.VersaoServico();
         }
 
-        private class SAPHGestaoServiceWCFChannel : ChannelBase<IPCRServiceWCF>, IPCRServiceWCF
+        private class PCRServiceWCFChannel : ChannelBase<IPCRServiceWCF>, IPCRServiceWCF
         {
-            public SAPHGestaoServiceWCFChannel(ClientBase<IPCRServiceWCF> client)
+            public PCRServiceWCFChannel(ClientBase<IPCRServiceWCF> client)
                 : base(client)
             {
             }
@@ -43,8 +43,7 @@ namespace PCRInterfaceService
             {
                 object[] _args = new object[1];
                 _args[0] = null;
-                var _result = (string)base.EndInvoke("VersaoServico", _args, base.BeginInvoke("VersaoServico", _args, null, new object()));
-                return _result;
+                return (string)base.EndInvoke("VersaoServico", _args, base.BeginInvoke("VersaoServico", _args, null, new object()));
             }
         }
     }

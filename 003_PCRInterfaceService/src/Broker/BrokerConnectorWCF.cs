@@ -47,13 +47,13 @@ namespace PCRInterfaceService.Broker
         /// <returns></returns>
         private IBroker GetTransactionService()
         {
-            var wsSimulador = new BrokerServiceClient(this.GetBinding(), this.GetEndpoint());
+            var service = new BrokerServiceClient(this.GetBinding(), this.GetEndpoint());
             if (this.serviceURI.ToLower().StartsWith("https"))
             {
-                wsSimulador.ClientCredentials.UserName.UserName = this.userName;
-                wsSimulador.ClientCredentials.UserName.Password = this.password;
+                service.ClientCredentials.UserName.UserName = this.userName;
+                service.ClientCredentials.UserName.Password = this.password;
             }
-            return wsSimulador;
+            return service;
         }
 
         /// <summary>

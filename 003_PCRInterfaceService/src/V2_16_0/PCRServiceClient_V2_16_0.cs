@@ -82,8 +82,7 @@ namespace PCRInterfaceService.V2_16_0
                 object[] _args = new object[2];
                 _args[0] = instalacao;
                 _args[1] = codPaciente;
-                var _result = (DCRespGenericaPCR)base.EndInvoke("ACaminhoPCR", _args, base.BeginInvoke("ACaminhoPCR", _args, null, new object()));
-                return _result;
+                return (DCRespGenericaPCR)base.EndInvoke("ACaminhoPCR", _args, base.BeginInvoke("ACaminhoPCR", _args, null, new object()));
             }
 
             public DCRespGenericaPCR AtualizaRegistroFCM(string instalacao, DCFCMData fcm)
@@ -91,8 +90,7 @@ namespace PCRInterfaceService.V2_16_0
                 object[] _args = new object[2];
                 _args[0] = instalacao;
                 _args[1] = fcm;
-                var _result = (DCRespGenericaPCR)base.EndInvoke("AtualizaRegistroFCM", _args, base.BeginInvoke("AtualizaRegistroFCM", _args, null, new object()));
-                return _result;
+                return (DCRespGenericaPCR)base.EndInvoke("AtualizaRegistroFCM", _args, base.BeginInvoke("AtualizaRegistroFCM", _args, null, new object()));
             }
 
             public DCRespGenericaPCR ConfirmaPCR(string instalacao, int codPaciente)
@@ -100,16 +98,14 @@ namespace PCRInterfaceService.V2_16_0
                 object[] _args = new object[2];
                 _args[0] = instalacao;
                 _args[1] = codPaciente;
-                var _result = (DCRespGenericaPCR)base.EndInvoke("ConfirmaPCR", _args, base.BeginInvoke("ConfirmaPCR", _args, null, new object()));
-                return _result;
+                return (DCRespGenericaPCR)base.EndInvoke("ConfirmaPCR", _args, base.BeginInvoke("ConfirmaPCR", _args, null, new object()));
             }
 
             public DCRespConsultaDispositivo ConsultaDispositivo(string instalacao)
             {
                 object[] _args = new object[1];
                 _args[0] = instalacao;
-                var _result = (DCRespConsultaDispositivo)base.EndInvoke("ConsultaDispositivo", _args, base.BeginInvoke("ConsultaDispositivo", _args, null, new object()));
-                return _result;
+                return (DCRespConsultaDispositivo)base.EndInvoke("ConsultaDispositivo", _args, base.BeginInvoke("ConsultaDispositivo", _args, null, new object()));
             }
 
             public DCRespGenericaPCR DesistePCR(string instalacao, int codPaciente)
@@ -117,8 +113,7 @@ namespace PCRInterfaceService.V2_16_0
                 object[] _args = new object[2];
                 _args[0] = instalacao;
                 _args[1] = codPaciente;
-                var _result = (DCRespGenericaPCR)base.EndInvoke("DesistePCR", _args, base.BeginInvoke("DesistePCR", _args, null, new object()));
-                return _result;
+                return (DCRespGenericaPCR)base.EndInvoke("DesistePCR", _args, base.BeginInvoke("DesistePCR", _args, null, new object()));
             }
 
             public DCRespGenericaPCR NoLocalPCR(string instalacao, int codPaciente)
@@ -126,8 +121,7 @@ namespace PCRInterfaceService.V2_16_0
                 object[] _args = new object[2];
                 _args[0] = instalacao;
                 _args[1] = codPaciente;
-                var _result = (DCRespGenericaPCR)base.EndInvoke("NoLocalPCR", _args, base.BeginInvoke("NoLocalPCR", _args, null, new object()));
-                return _result;
+                return (DCRespGenericaPCR)base.EndInvoke("NoLocalPCR", _args, base.BeginInvoke("NoLocalPCR", _args, null, new object()));
             }
 
             public DCRespGenericaPCR RecusaPCR(string instalacao, int codPaciente)
@@ -135,8 +129,7 @@ namespace PCRInterfaceService.V2_16_0
                 object[] _args = new object[2];
                 _args[0] = instalacao;
                 _args[1] = codPaciente;
-                var _result = (DCRespGenericaPCR)base.EndInvoke("RecusaPCR", _args, base.BeginInvoke("RecusaPCR", _args, null, new object()));
-                return _result;
+                return (DCRespGenericaPCR)base.EndInvoke("RecusaPCR", _args, base.BeginInvoke("RecusaPCR", _args, null, new object()));
             }
 
             public DCRespRegistraDispositivo RegistraDispositivo(string chave, string instalacao)
@@ -144,8 +137,7 @@ namespace PCRInterfaceService.V2_16_0
                 object[] _args = new object[2];
                 _args[0] = chave;
                 _args[1] = instalacao;
-                var _result = (DCRespRegistraDispositivo)base.EndInvoke("RegistraDispositivo", _args, base.BeginInvoke("RegistraDispositivo", _args, null, new object()));
-                return _result;
+                return (DCRespRegistraDispositivo)base.EndInvoke("RegistraDispositivo", _args, base.BeginInvoke("RegistraDispositivo", _args, null, new object()));
             }
 
             public DCRespAceitaPCR AceitaPCR(string instalacao, int codPaciente)
@@ -153,8 +145,7 @@ namespace PCRInterfaceService.V2_16_0
                 object[] _args = new object[2];
                 _args[0] = instalacao;
                 _args[1] = codPaciente;
-                var _result = (DCRespAceitaPCR)base.EndInvoke("AceitaPCR", _args, base.BeginInvoke("AceitaPCR", _args, null, new object()));
-                return _result;
+                return (DCRespAceitaPCR)base.EndInvoke("AceitaPCR", _args, base.BeginInvoke("AceitaPCR", _args, null, new object()));
             }
         }
     }
