@@ -38,8 +38,8 @@ namespace SAPHGestaoInterfaceService
         // Método para retornar o Client original do WCF:
         public ISAPHGestaoServiceWCF GetClient()
         {
-            var server = new ChannelFactory<ISAPHGestaoServiceWCF>(this.GetBinding(), this.GetEndpoint());
-            return ConexaoWCF.CriaCanal(server, this.serviceURI, this.userName, this.password);
+            var factory = new ChannelFactory<ISAPHGestaoServiceWCF>(this.GetBinding(), this.GetEndpoint());
+            return ConexaoWCF.CriaCanal(factory, this.serviceURI, this.userName, this.password);
         }
 
         // Metodo privado que retorna o Service de Conexão com o WCF
@@ -81,9 +81,7 @@ namespace SAPHGestaoInterfaceService
         // Metodo interno que retorna a conectividade padrão HTTP com o WCF
         internal BasicHttpBinding GetHttpBinding()
         {
-            BasicHttpBinding binding = new BasicHttpBinding();
-
-            return binding;
+            return new BasicHttpBinding();
         }
 
         // Metodo interno que retorna a conectividade padrão HTTPS com o WCF
@@ -99,9 +97,7 @@ namespace SAPHGestaoInterfaceService
         // Metodo interno que retorna o endereço padrão de conexão
         internal EndpointAddress GetEndpoint()
         {
-            EndpointAddress endpoint = new EndpointAddress(this.serviceURI);
-
-            return endpoint;
+            return new EndpointAddress(this.serviceURI);
         }
 
         /// <summary>
@@ -116,8 +112,8 @@ namespace SAPHGestaoInterfaceService
         // Método para retornar o Client original do WCF:
         public ISAPHGestaoServiceWCF_V2_12_10 GetClient_V2_12_10()
         {
-            var server = new ChannelFactory<ISAPHGestaoServiceWCF_V2_12_10>(this.GetBinding(), this.GetEndpoint());
-            return ConexaoWCF.CriaCanal(server, this.serviceURI, this.userName, this.password);
+            var factory = new ChannelFactory<ISAPHGestaoServiceWCF_V2_12_10>(this.GetBinding(), this.GetEndpoint());
+            return ConexaoWCF.CriaCanal(factory, this.serviceURI, this.userName, this.password);
         }
 
         // Metodo privado que retorna o Service de Conexão com o WCF
@@ -201,8 +197,8 @@ namespace SAPHGestaoInterfaceService
         // Método para retornar o Client original do WCF:
         public ISAPHGestaoServiceWCF_V2_15_0 GetClient_V2_15_0()
         {
-            var server = new ChannelFactory<ISAPHGestaoServiceWCF_V2_15_0>(this.GetBinding(), this.GetEndpoint());
-            return ConexaoWCF.CriaCanal(server, this.serviceURI, this.userName, this.password);
+            var factory = new ChannelFactory<ISAPHGestaoServiceWCF_V2_15_0>(this.GetBinding(), this.GetEndpoint());
+            return ConexaoWCF.CriaCanal(factory, this.serviceURI, this.userName, this.password);
         }
 
         // Metodo privado que retorna o Service de Conexão com o WCF

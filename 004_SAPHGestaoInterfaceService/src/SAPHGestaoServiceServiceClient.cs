@@ -34,8 +34,7 @@ namespace SAPHGestaoInterfaceService
             {
                 object[] _args = new object[1];
                 _args[0] = null;
-                string _result = ((string)(base.EndInvoke("VersaoServico", _args, base.BeginInvoke("VersaoServico", _args, null, new object()))));
-                return _result;
+                return (string)base.EndInvoke("VersaoServico", _args, base.BeginInvoke("VersaoServico", _args, null, new object()));
             }
         }
     }

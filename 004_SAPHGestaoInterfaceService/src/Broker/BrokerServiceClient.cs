@@ -25,7 +25,7 @@ namespace SAPHGestaoInterfaceService.Broker
             {
                 object[] inValues = new object[1];
                 inValues[0] = dominio;
-                DCServidor retVal = ((DCServidor)(base.EndInvoke("ConsultaServidor", inValues, base.BeginInvoke("ConsultaServidor", inValues, null, new object())))); return retVal;
+                return (DCServidor)base.EndInvoke("ConsultaServidor", inValues, base.BeginInvoke("ConsultaServidor", inValues, null, new object()));
             }
         }
     }

@@ -61,7 +61,7 @@ namespace SAPHGestaoInterfaceService.V2_12_10
             {
                 object[] inValues = new object[1];
                 inValues[0] = loginInfo;
-                SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCTesteLogin retVal = ((SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCTesteLogin)(base.EndInvoke("TesteLogin", inValues, base.BeginInvoke("TesteLogin", inValues, null, new object())))); return retVal;
+                return (SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCTesteLogin)base.EndInvoke("TesteLogin", inValues, base.BeginInvoke("TesteLogin", inValues, null, new object()));
             }
 
             public SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaChamados ConsultaChamados(SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCLogin loginInfo, SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaChamados.FiltroChamados filtro)
@@ -69,14 +69,14 @@ namespace SAPHGestaoInterfaceService.V2_12_10
                 object[] inValues = new object[2];
                 inValues[0] = loginInfo;
                 inValues[1] = filtro;
-                SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaChamados retVal = ((SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaChamados)(base.EndInvoke("ConsultaChamados", inValues, base.BeginInvoke("ConsultaChamados", inValues, null, new object())))); return retVal;
+                return (SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaChamados)base.EndInvoke("ConsultaChamados", inValues, base.BeginInvoke("ConsultaChamados", inValues, null, new object()));
             }
 
             public SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaFiltrosEquipes ConsultaFiltrosEquipes(SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCLogin loginInfo)
             {
                 object[] inValues = new object[1];
                 inValues[0] = loginInfo;
-                SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaFiltrosEquipes retVal = ((SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaFiltrosEquipes)(base.EndInvoke("ConsultaFiltrosEquipes", inValues, base.BeginInvoke("ConsultaFiltrosEquipes", inValues, null, new object())))); return retVal;
+                return (SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaFiltrosEquipes)base.EndInvoke("ConsultaFiltrosEquipes", inValues, base.BeginInvoke("ConsultaFiltrosEquipes", inValues, null, new object()));
             }
 
             public SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaEquipes ConsultaEquipes(SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCLogin loginInfo, SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaEquipes.FiltroEquipes filtro)
@@ -84,7 +84,7 @@ namespace SAPHGestaoInterfaceService.V2_12_10
                 object[] inValues = new object[2];
                 inValues[0] = loginInfo;
                 inValues[1] = filtro;
-                SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaEquipes retVal = ((SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaEquipes)(base.EndInvoke("ConsultaEquipes", inValues, base.BeginInvoke("ConsultaEquipes", inValues, null, new object())))); return retVal;
+                return (SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaEquipes)base.EndInvoke("ConsultaEquipes", inValues, base.BeginInvoke("ConsultaEquipes", inValues, null, new object()));
             }
 
             public SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaDetalhesEquipes ConsultaDetalhesEquipes(SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCLogin loginInfo, int CodigoEquipe)
@@ -92,7 +92,7 @@ namespace SAPHGestaoInterfaceService.V2_12_10
                 object[] inValues = new object[2];
                 inValues[0] = loginInfo;
                 inValues[1] = CodigoEquipe;
-                SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaDetalhesEquipes retVal = ((SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaDetalhesEquipes)(base.EndInvoke("ConsultaDetalhesEquipes", inValues, base.BeginInvoke("ConsultaDetalhesEquipes", inValues, null, new object())))); return retVal;
+                return (SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaDetalhesEquipes)base.EndInvoke("ConsultaDetalhesEquipes", inValues, base.BeginInvoke("ConsultaDetalhesEquipes", inValues, null, new object()));
             }
 
             public SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaFilaLigacoes ConsultaFilaLigacoes(SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCLogin loginInfo, int tipoGrupo)
@@ -100,14 +100,14 @@ namespace SAPHGestaoInterfaceService.V2_12_10
                 object[] inValues = new object[2];
                 inValues[0] = loginInfo;
                 inValues[1] = tipoGrupo;
-                SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaFilaLigacoes retVal = ((SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaFilaLigacoes)(base.EndInvoke("ConsultaFilaLigacoes", inValues, base.BeginInvoke("ConsultaFilaLigacoes", inValues, null, new object())))); return retVal;
+                return (SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaFilaLigacoes)base.EndInvoke("ConsultaFilaLigacoes", inValues, base.BeginInvoke("ConsultaFilaLigacoes", inValues, null, new object()));
             }
 
             public SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaParametrizacao ConsultaParametrizacao(SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCLogin loginInfo)
             {
                 object[] inValues = new object[1];
                 inValues[0] = loginInfo;
-                SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaParametrizacao retVal = ((SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaParametrizacao)(base.EndInvoke("ConsultaParametrizacao", inValues, base.BeginInvoke("ConsultaParametrizacao", inValues, null, new object())))); return retVal;
+                return (SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaParametrizacao)base.EndInvoke("ConsultaParametrizacao", inValues, base.BeginInvoke("ConsultaParametrizacao", inValues, null, new object()));
             }
 
             public SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaPosicoesAtendimento ConsultaPosicoesAtendimento(SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCLogin loginInfo, int tipoGrupo)
@@ -115,7 +115,7 @@ namespace SAPHGestaoInterfaceService.V2_12_10
                 object[] inValues = new object[2];
                 inValues[0] = loginInfo;
                 inValues[1] = tipoGrupo;
-                SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaPosicoesAtendimento retVal = ((SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaPosicoesAtendimento)(base.EndInvoke("ConsultaPosicoesAtendimento", inValues, base.BeginInvoke("ConsultaPosicoesAtendimento", inValues, null, new object())))); return retVal;
+                return (SAPHGestaoInterfaceService.V2_12_10.DataContracts.DCConsultaPosicoesAtendimento)base.EndInvoke("ConsultaPosicoesAtendimento", inValues, base.BeginInvoke("ConsultaPosicoesAtendimento", inValues, null, new object()));
             }
         }
     }

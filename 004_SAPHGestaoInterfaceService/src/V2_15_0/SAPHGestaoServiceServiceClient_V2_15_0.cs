@@ -95,29 +95,25 @@ namespace SAPHGestaoInterfaceService.V2_15_0 {
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCTesteCredenciais TesteCredenciais(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial) {
                 object[] _args = new object[1];
                 _args[0] = credencial;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCTesteCredenciais _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCTesteCredenciais)(this.EndInvoke("TesteCredenciais", _args, this.BeginInvoke("TesteCredenciais", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCTesteCredenciais)this.EndInvoke("TesteCredenciais", _args, this.BeginInvoke("TesteCredenciais", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaParametrizacao_V2_15_0 ConsultaParametrizacao_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial) {
                 object[] _args = new object[1];
                 _args[0] = credencial;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaParametrizacao_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaParametrizacao_V2_15_0)(this.EndInvoke("ConsultaParametrizacao_V2_15_0", _args, this.BeginInvoke("ConsultaParametrizacao_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaParametrizacao_V2_15_0)this.EndInvoke("ConsultaParametrizacao_V2_15_0", _args, this.BeginInvoke("ConsultaParametrizacao_V2_15_0", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaAcessos ConsultaAcessos(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial) {
                 object[] _args = new object[1];
                 _args[0] = credencial;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaAcessos _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaAcessos)(this.EndInvoke("ConsultaAcessos", _args, this.BeginInvoke("ConsultaAcessos", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaAcessos)this.EndInvoke("ConsultaAcessos", _args, this.BeginInvoke("ConsultaAcessos", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaFiltrosEquipes_V2_15_0 ConsultaFiltrosEquipes_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial) {
                 object[] _args = new object[1];
                 _args[0] = credencial;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaFiltrosEquipes_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaFiltrosEquipes_V2_15_0)(this.EndInvoke("ConsultaFiltrosEquipes_V2_15_0", _args, this.BeginInvoke("ConsultaFiltrosEquipes_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaFiltrosEquipes_V2_15_0)this.EndInvoke("ConsultaFiltrosEquipes_V2_15_0", _args, this.BeginInvoke("ConsultaFiltrosEquipes_V2_15_0", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaEquipes_V2_15_0 ConsultaEquipes_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaEquipes_V2_15_0.FiltroEquipes filtro) {
@@ -125,32 +121,28 @@ namespace SAPHGestaoInterfaceService.V2_15_0 {
                 _args[0] = credencial;
                 _args[1] = escopo;
                 _args[2] = filtro;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaEquipes_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaEquipes_V2_15_0)(this.EndInvoke("ConsultaEquipes_V2_15_0", _args, this.BeginInvoke("ConsultaEquipes_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaEquipes_V2_15_0)this.EndInvoke("ConsultaEquipes_V2_15_0", _args, this.BeginInvoke("ConsultaEquipes_V2_15_0", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaDetalhesEquipes_V2_15_0 ConsultaDetalhesEquipes_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, int codigoEquipe) {
                 object[] _args = new object[2];
                 _args[0] = credencial;
                 _args[1] = codigoEquipe;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaDetalhesEquipes_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaDetalhesEquipes_V2_15_0)(this.EndInvoke("ConsultaDetalhesEquipes_V2_15_0", _args, this.BeginInvoke("ConsultaDetalhesEquipes_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaDetalhesEquipes_V2_15_0)this.EndInvoke("ConsultaDetalhesEquipes_V2_15_0", _args, this.BeginInvoke("ConsultaDetalhesEquipes_V2_15_0", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaFilaLigacoes_V2_15_0 ConsultaFilaLigacoes_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, int tipoGrupo) {
                 object[] _args = new object[2];
                 _args[0] = credencial;
                 _args[1] = tipoGrupo;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaFilaLigacoes_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaFilaLigacoes_V2_15_0)(this.EndInvoke("ConsultaFilaLigacoes_V2_15_0", _args, this.BeginInvoke("ConsultaFilaLigacoes_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaFilaLigacoes_V2_15_0)this.EndInvoke("ConsultaFilaLigacoes_V2_15_0", _args, this.BeginInvoke("ConsultaFilaLigacoes_V2_15_0", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaPosicoesAtendimento_V2_15_0 ConsultaPosicoesAtendimento_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, int tipoGrupo) {
                 object[] _args = new object[2];
                 _args[0] = credencial;
                 _args[1] = tipoGrupo;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaPosicoesAtendimento_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaPosicoesAtendimento_V2_15_0)(this.EndInvoke("ConsultaPosicoesAtendimento_V2_15_0", _args, this.BeginInvoke("ConsultaPosicoesAtendimento_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaPosicoesAtendimento_V2_15_0)this.EndInvoke("ConsultaPosicoesAtendimento_V2_15_0", _args, this.BeginInvoke("ConsultaPosicoesAtendimento_V2_15_0", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaChamados_V2_15_0 ConsultaChamados_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaChamados_V2_15_0.FiltroChamados filtro) {
@@ -158,16 +150,14 @@ namespace SAPHGestaoInterfaceService.V2_15_0 {
                 _args[0] = credencial;
                 _args[1] = escopo;
                 _args[2] = filtro;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaChamados_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaChamados_V2_15_0)(this.EndInvoke("ConsultaChamados_V2_15_0", _args, this.BeginInvoke("ConsultaChamados_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaChamados_V2_15_0)this.EndInvoke("ConsultaChamados_V2_15_0", _args, this.BeginInvoke("ConsultaChamados_V2_15_0", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaDetalhesChamado_V2_15_0 ConsultaDetalhesChamado_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, int codigoChamado) {
                 object[] _args = new object[2];
                 _args[0] = credencial;
                 _args[1] = codigoChamado;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaDetalhesChamado_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaDetalhesChamado_V2_15_0)(this.EndInvoke("ConsultaDetalhesChamado_V2_15_0", _args, this.BeginInvoke("ConsultaDetalhesChamado_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaDetalhesChamado_V2_15_0)this.EndInvoke("ConsultaDetalhesChamado_V2_15_0", _args, this.BeginInvoke("ConsultaDetalhesChamado_V2_15_0", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaQuantidadeBoletins_V2_15_0 ConsultaQuantidadeBoletins_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroBoletins_V2_15_0 filtro) {
@@ -175,8 +165,7 @@ namespace SAPHGestaoInterfaceService.V2_15_0 {
                 _args[0] = credencial;
                 _args[1] = escopo;
                 _args[2] = filtro;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaQuantidadeBoletins_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaQuantidadeBoletins_V2_15_0)(this.EndInvoke("ConsultaQuantidadeBoletins_V2_15_0", _args, this.BeginInvoke("ConsultaQuantidadeBoletins_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaQuantidadeBoletins_V2_15_0)this.EndInvoke("ConsultaQuantidadeBoletins_V2_15_0", _args, this.BeginInvoke("ConsultaQuantidadeBoletins_V2_15_0", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaBoletins_V2_15_0 ConsultaBoletins_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroBoletins_V2_15_0 filtro, int registroInicial, int registroFinal) {
@@ -186,16 +175,14 @@ namespace SAPHGestaoInterfaceService.V2_15_0 {
                 _args[2] = filtro;
                 _args[3] = registroInicial;
                 _args[4] = registroFinal;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaBoletins_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaBoletins_V2_15_0)(this.EndInvoke("ConsultaBoletins_V2_15_0", _args, this.BeginInvoke("ConsultaBoletins_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaBoletins_V2_15_0)this.EndInvoke("ConsultaBoletins_V2_15_0", _args, this.BeginInvoke("ConsultaBoletins_V2_15_0", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCDownloadBoletim_V2_15_0 DownloadBoletim_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, int codigoPaciente) {
                 object[] _args = new object[2];
                 _args[0] = credencial;
                 _args[1] = codigoPaciente;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCDownloadBoletim_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCDownloadBoletim_V2_15_0)(this.EndInvoke("DownloadBoletim_V2_15_0", _args, this.BeginInvoke("DownloadBoletim_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCDownloadBoletim_V2_15_0)this.EndInvoke("DownloadBoletim_V2_15_0", _args, this.BeginInvoke("DownloadBoletim_V2_15_0", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelTotalAtendimentos_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro) {
@@ -203,8 +190,7 @@ namespace SAPHGestaoInterfaceService.V2_15_0 {
                 _args[0] = credencial;
                 _args[1] = escopo;
                 _args[2] = filtro;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(this.EndInvoke("RelTotalAtendimentos_V2_15_0", _args, this.BeginInvoke("RelTotalAtendimentos_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)this.EndInvoke("RelTotalAtendimentos_V2_15_0", _args, this.BeginInvoke("RelTotalAtendimentos_V2_15_0", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelDecisoes_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro) {
@@ -212,8 +198,7 @@ namespace SAPHGestaoInterfaceService.V2_15_0 {
                 _args[0] = credencial;
                 _args[1] = escopo;
                 _args[2] = filtro;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(this.EndInvoke("RelDecisoes_V2_15_0", _args, this.BeginInvoke("RelDecisoes_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)this.EndInvoke("RelDecisoes_V2_15_0", _args, this.BeginInvoke("RelDecisoes_V2_15_0", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorTipoEquipe_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro) {
@@ -221,8 +206,7 @@ namespace SAPHGestaoInterfaceService.V2_15_0 {
                 _args[0] = credencial;
                 _args[1] = escopo;
                 _args[2] = filtro;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(this.EndInvoke("RelMissoesPorTipoEquipe_V2_15_0", _args, this.BeginInvoke("RelMissoesPorTipoEquipe_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)this.EndInvoke("RelMissoesPorTipoEquipe_V2_15_0", _args, this.BeginInvoke("RelMissoesPorTipoEquipe_V2_15_0", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorEquipe_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro) {
@@ -230,8 +214,7 @@ namespace SAPHGestaoInterfaceService.V2_15_0 {
                 _args[0] = credencial;
                 _args[1] = escopo;
                 _args[2] = filtro;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(this.EndInvoke("RelMissoesPorEquipe_V2_15_0", _args, this.BeginInvoke("RelMissoesPorEquipe_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)this.EndInvoke("RelMissoesPorEquipe_V2_15_0", _args, this.BeginInvoke("RelMissoesPorEquipe_V2_15_0", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorMotivo_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro) {
@@ -239,8 +222,7 @@ namespace SAPHGestaoInterfaceService.V2_15_0 {
                 _args[0] = credencial;
                 _args[1] = escopo;
                 _args[2] = filtro;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(this.EndInvoke("RelMissoesPorMotivo_V2_15_0", _args, this.BeginInvoke("RelMissoesPorMotivo_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)this.EndInvoke("RelMissoesPorMotivo_V2_15_0", _args, this.BeginInvoke("RelMissoesPorMotivo_V2_15_0", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorTipoSocorro_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro) {
@@ -248,8 +230,7 @@ namespace SAPHGestaoInterfaceService.V2_15_0 {
                 _args[0] = credencial;
                 _args[1] = escopo;
                 _args[2] = filtro;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(this.EndInvoke("RelMissoesPorTipoSocorro_V2_15_0", _args, this.BeginInvoke("RelMissoesPorTipoSocorro_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)this.EndInvoke("RelMissoesPorTipoSocorro_V2_15_0", _args, this.BeginInvoke("RelMissoesPorTipoSocorro_V2_15_0", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorSexo_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro) {
@@ -257,8 +238,7 @@ namespace SAPHGestaoInterfaceService.V2_15_0 {
                 _args[0] = credencial;
                 _args[1] = escopo;
                 _args[2] = filtro;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(this.EndInvoke("RelMissoesPorSexo_V2_15_0", _args, this.BeginInvoke("RelMissoesPorSexo_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)this.EndInvoke("RelMissoesPorSexo_V2_15_0", _args, this.BeginInvoke("RelMissoesPorSexo_V2_15_0", _args, null, new object()));
             }
             
             public SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorGravidade_V2_15_0(SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro) {
@@ -266,8 +246,7 @@ namespace SAPHGestaoInterfaceService.V2_15_0 {
                 _args[0] = credencial;
                 _args[1] = escopo;
                 _args[2] = filtro;
-                SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 _result = ((SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(this.EndInvoke("RelMissoesPorGravidade_V2_15_0", _args, this.BeginInvoke("RelMissoesPorGravidade_V2_15_0", _args, null, new object()))));
-                return _result;
+                return (SAPHGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)this.EndInvoke("RelMissoesPorGravidade_V2_15_0", _args, this.BeginInvoke("RelMissoesPorGravidade_V2_15_0", _args, null, new object()));
             }
         }
         
